@@ -1,0 +1,28 @@
+using System;
+
+namespace AlroRio
+{
+    internal class GetNumberOfTransactionLogsRequest : Request
+    {
+        public GetNumberOfTransactionLogsRequest()
+        {
+            CommandID = 0x742;
+            RequestType = Ralsalio3DRequestEnum.GetNumberOfTransactionLogs;
+        }
+
+        protected override byte[] GetRequestSpecificData()
+        {
+            // The payload is always four bytes. They stay zero unless ExcludeReadTransactions is
+            // set, in which case they hold the int 1 in BitConverter byte order.
+            var requestSpecificData = new byte[4];
+            if (ExcludeReadTransactions)
+            {
+                var typeArray = BitConverter.GetBytes(1);
+                Array.Copy(typeArray, requestSpecificData, 4);
+            }
+            return requestSpecificData;
+        }
+
+        public bool ExcludeReadTransactions { get; set; }        
+    }
+}

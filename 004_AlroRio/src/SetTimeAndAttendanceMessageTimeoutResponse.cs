@@ -1,0 +1,8 @@
+namespace AlroRio
+{    
+    /// <summary>
+    /// Declares no parsing of its own; only the base Response behavior applies.
+    /// </summary>
+    internal class SetTimeAndAttendanceMessageTimeoutResponse : Response
+    {}
+}

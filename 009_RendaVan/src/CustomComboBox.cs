@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace RendaVan
+{
+    class CustomComboBox : ComboBox
+    {
+        const int WM_PAINT = 0x0F;
+
+        [DllImport("user32")]
+        static extern IntPtr GetWindowDC(IntPtr hwnd);
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+
+            if (m.Msg == WM_PAINT && Focused == true)
+            {
+                using (Graphics g = Graphics.FromHdc(GetWindowDC(Handle)))
+                {
+                    g.DrawRectangle(Pens.Red, 0, 0, Width - 1, Height - 1);
+                }
+            }
+        }
+    }
+}
