@@ -185,7 +185,7 @@ namespace WelteDor.Config
             {
                 if (this == null || VS200 == null || string.IsNullOrWhiteSpace(VS200.URL))
                     return false;
-                return VSOption == Config.VSOption.VS200 || VSOption == Config.VSOption.VS100_VS200 || VSOption == Config.VSOption.VS100_VS200_VS300;
+                return VSOption == WelteDor.Config.VSOption.VS200 || VSOption == WelteDor.Config.VSOption.VS100_VS200 || VSOption == WelteDor.Config.VSOption.VS100_VS200_VS300;
             }
         }
 

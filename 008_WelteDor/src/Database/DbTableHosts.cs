@@ -1,4 +1,3 @@
-using CALLAREL_Common.Logs;
 using System;
 using System.Data.OleDb;
 using System.Text;
