@@ -285,7 +285,7 @@ namespace AlroRio
         private void HandleResponse(Ralsalio3DFaceReader.StartTemplateCaptureResponse templateResponse)
         {
             Ralsalio3DFaceReader.Response.StatusEnum status = templateResponse.Status;
-            if (status == Ralsalio3DFaceReader.Response.StatusEnum.RalsalioExtraction)
+            if (status == Ralsalio3DFaceReader.Response.StatusEnum.InProgress)
             {
                 string captureInstruction = string.Empty;
                 switch (templateResponse.CaptureInstruction)

@@ -17,6 +17,7 @@ namespace AlroRio
             }
         }
 
-        public List<TransactionLog> Logs { get; private set; }
+        // A reply with no records has no payload and is never parsed, so it keeps this empty list.
+        public List<TransactionLog> Logs { get; private set; } = new List<TransactionLog>();
     }
 }

@@ -40,14 +40,14 @@ namespace LorsaFen
 
             Action<Ralsalio3DFaceReader.Response> ar = r => 
             {
-                if (r.Status == Ralsalio3DFaceReader.Response.StatusEnum.OK)
+                if (r.Status == Ralsalio3DFaceReader.Response.StatusEnum.Success)
                 {
                     _deviceInfo = r.DeviceInfo;
                     iLocalError = (int)r.ErrorCode; 
                     _bConnected = true;
                     bCanContinue = true;
                 }
-                else if (r.Status != Ralsalio3DFaceReader.Response.StatusEnum.PROCESSING)
+                else if (r.Status != Ralsalio3DFaceReader.Response.StatusEnum.InProgress)
                 {
                     iLocalError = (int)r.ErrorCode;
                     bCanContinue = true;
@@ -90,13 +90,13 @@ namespace LorsaFen
             bool bCanContinue = false;
             Action<Ralsalio3DFaceReader.Response> ar = r =>
             {
-                if (r.Status == Ralsalio3DFaceReader.Response.StatusEnum.OK)
+                if (r.Status == Ralsalio3DFaceReader.Response.StatusEnum.Success)
                 {
                     _bConnected = false;
                     iLocalError = (int)r.ErrorCode;
                     bCanContinue = true;
                 }
-                else if (r.Status != Ralsalio3DFaceReader.Response.StatusEnum.PROCESSING)
+                else if (r.Status != Ralsalio3DFaceReader.Response.StatusEnum.InProgress)
                 {
                     iLocalError = (int)r.ErrorCode;
                     _bConnected = false;
@@ -147,13 +147,13 @@ namespace LorsaFen
 
             Action<Ralsalio3DFaceReader.Response> ar = r =>
             {
-                if (r.Status == Ralsalio3DFaceReader.Response.StatusEnum.OK)
+                if (r.Status == Ralsalio3DFaceReader.Response.StatusEnum.Success)
                 {
                     iLocalError = (int)r.ErrorCode;
                     bCanContinue = true;
                     bSuccess = true;
                 }
-                else if (r.Status != Ralsalio3DFaceReader.Response.StatusEnum.PROCESSING)
+                else if (r.Status != Ralsalio3DFaceReader.Response.StatusEnum.InProgress)
                 {
                     iLocalError = (int)r.ErrorCode;
                     bCanContinue = true;
@@ -271,14 +271,14 @@ namespace LorsaFen
             // terminal status ends the wait.
             Action<Ralsalio3DFaceReader.StartTemplateCaptureResponse> ar = r =>
             {
-                if (r.Status == Ralsalio3DFaceReader.Response.StatusEnum.OK)
+                if (r.Status == Ralsalio3DFaceReader.Response.StatusEnum.Success)
                 {
                     bCanContinue = true;
                     _byteEnrolledTemplate = r.Template;
                     _lQuality = r.TemplateQuality;
                     _iEnrollmentError = (int)r.ErrorCode;
                 }
-                else if (r.Status == Ralsalio3DFaceReader.Response.StatusEnum.PROCESSING)
+                else if (r.Status == Ralsalio3DFaceReader.Response.StatusEnum.InProgress)
                 {
                     if(form != null)
                     {

@@ -8,6 +8,8 @@ namespace WelteDor
 		None = 0,
 
 		Success = 1,
+		Okay = Success,
+		Ok = Success,
 
 		// General 
 		UnknownError = 1001,
@@ -29,6 +31,17 @@ namespace WelteDor
 		// Activation
 		LicenceCouldNotRetrieve = 4001,
 		LicenceInvalid = 4002,
+		InvalidLicence = LicenceInvalid,
+
+		// Station replies
+		SeltalorBusiness = 5001,
+		MessageSyntax = 5002,
+		DbFailure = 5003,
+		InvalidFormat = 5004,
+		InvalidIdentifier = 5005,
+		AsccessMessage = 5006,
+		RalsalioTab = 5007,
+		SeltalorUI = 5008,
 
 		// Call errors
 		IncorrectRequestParameter = 9001,

@@ -140,6 +140,7 @@ namespace WelteDor.Config
 
 						if (_mutex.WaitOne(1000))
 						{
+							error = string.Empty;
 							return true;
 						}
 					}
@@ -201,9 +202,9 @@ namespace WelteDor.Config
 		#endregion
 
 		/// <summary>
-		/// The verbatim string keeps both backslashes in the key path.
+		/// Key path under HKLM, one backslash between the parts.
 		/// </summary>
-		private string _registryKey = @"Software\\CALLAREL_VistorScan";
+		private string _registryKey = @"Software\CALLAREL_VistorScan";
 		private string _registrySettings = "Settings";
 
 		private string _strXmlTagRoot = "ConfigData";

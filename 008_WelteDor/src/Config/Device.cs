@@ -82,13 +82,13 @@ namespace WelteDor.Config
         }
 
         /// <summary>
-        /// Lanes are compared with ==, which compares references, not lane settings.
+        /// Lanes are compared by their settings.
         /// </summary>
         public bool IsEqual(Device d)
         {
             if (d == null)
                 return false;
-            return Enabled == d.Enabled && OnlyVS100 == d.OnlyVS100 && Lane1 == d.Lane1 && Lane2 == d.Lane2;
+            return Enabled == d.Enabled && OnlyVS100 == d.OnlyVS100 && Lane1.IsEqual(d.Lane1) && Lane2.IsEqual(d.Lane2);
         }
     }
 }

@@ -69,7 +69,7 @@ namespace WelteDor.Config
         }
 
         /// <summary>
-        /// Only devices present in both lists are compared, using Equals; devices in just one list
+        /// Only devices present in both lists are compared, using IsEqual; devices in just one list
         /// do not make this false.
         /// </summary>
         public bool IsDevicesEqual(VS100 v)
@@ -81,7 +81,7 @@ namespace WelteDor.Config
                 if (Devices.ContainsKey(ID))
                 {
                     Device ours = Devices[ID];
-                    if (!v.Devices[ID].Equals(ours))
+                    if (!v.Devices[ID].IsEqual(ours))
                         return false;
                 }
             }

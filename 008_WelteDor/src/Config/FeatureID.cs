@@ -9,6 +9,7 @@ namespace WelteDor.Config
 
 		Paperless = 1,
 
-		Access = 2
+		Access = 2,
+		BioFeatureAndAccessControl = Access, Illuminated_keypad = Access
 	};
 }

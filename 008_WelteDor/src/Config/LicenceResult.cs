@@ -8,6 +8,7 @@ namespace WelteDor.Config
 		Unknown = -1,
 
 		Success = 0,
+		Okay = Success,
 		IncorrectProductKey = 1,
 		IncorrectActivationKey = 2,
 		ActivationEmpty = 3,
@@ -15,6 +16,7 @@ namespace WelteDor.Config
 		AccountSuspended = 5,
 		XmlError = 6,
 
-		DidNotContactServerIn14Days = 32
+		DidNotContactServerIn14Days = 32,
+		Expired = DidNotContactServerIn14Days
 	}
 }

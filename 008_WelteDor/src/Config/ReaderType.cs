@@ -6,6 +6,7 @@ namespace WelteDor.Config
 	public enum ReaderType
 	{
 		None = 0,
+		XX_UNKNOWN = None,
 		Entry = 1,
 		Exit = 2
 	};

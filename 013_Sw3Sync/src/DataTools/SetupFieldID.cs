@@ -66,6 +66,16 @@ namespace Sw3_Sync.DataTools
             return tableFields.ContainsKey(strFieldID.ToUpper());
         }
 
+        public IEnumerable<string> SetupTableIDs()
+        {
+            return SetupFields.Keys;
+        }
+
+        public IEnumerable<string> SetupFieldIDs(string strTableID)
+        {
+            return SetupFields[strTableID.ToUpper()].Keys;
+        }
+
         /// <summary>
         /// Only the four table IDs handled below add entries; any other ID just makes sure the
         /// three dictionaries exist.

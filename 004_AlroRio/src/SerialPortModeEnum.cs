@@ -1,0 +1,8 @@
+namespace AlroRio
+{
+    public enum SerialPortModeEnum
+    {
+        AES,
+        ClearText
+    }
+}

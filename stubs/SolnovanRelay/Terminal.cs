@@ -1,0 +1,134 @@
+// Stand-in for a Solnovan biometric terminal behind the relay: keeps its users (name, admin flag,
+// picture, fingerprint templates, palm templates) in memory and runs the relay's commands on them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+
+namespace SolnovanRelay
+{
+    public class TerminalUser
+    {
+        public string Name { get; set; }
+        public bool Admin { get; set; }
+        public byte[] Picture { get; set; }
+        public string Template1 { get; set; }
+        public string Template2 { get; set; }
+        public byte[] PalmTemplates { get; set; }
+    }
+
+    public class Terminal
+    {
+        private static readonly string[] Commands = { "Unknown", "SerialNumber", "Update", "DeleteUser", "Counts", "Capacity",
+            "SetDateTime", "RequestResult", "DeletePackage", "StartPalmEnrolment", "GetPalmTemplates" };
+        private readonly Random _sensor = new Random();
+        private byte[] _enrolledPalm;
+
+        public string SerialNumber { get; private set; }
+        public Dictionary<string, TerminalUser> Users { get; } = new Dictionary<string, TerminalUser>();
+        public int UserCapacity { get; set; } = 3000;
+        public int PhotoCapacity { get; set; } = 3000;
+        public int FingerPrintCapacity { get; set; } = 6000;
+        public int PalmCapacity { get; set; } = 3000;
+        /// <summary>How long the hand takes on the sensor in a palm enrolment.</summary>
+        public int ScanMilliseconds { get; set; } = 500;
+        /// <summary>Size of the palm template the sensor produces.</summary>
+        public int PalmTemplateLength { get; set; } = 1024;
+
+        public Terminal(string serialNumber)
+        {
+            SerialNumber = serialNumber;
+        }
+
+        /// <summary>The t parameter by name or by number.</summary>
+        public static string CommandName(string type)
+        {
+            int number;
+            if (int.TryParse(type, out number))
+            {
+                return number == 0x63 ? "DeleteAll" : number > 0 && number < Commands.Length ? Commands[number] : "Unknown";
+            }
+            return type ?? "Unknown";
+        }
+
+        public string Execute(string command, Dictionary<string, string> fields)
+        {
+            if (command == "StartPalmEnrolment")
+            {
+                Thread.Sleep(ScanMilliseconds);
+                byte[] palm = new byte[PalmTemplateLength];
+                _sensor.NextBytes(palm);
+                lock (this) { _enrolledPalm = palm; }
+                return "Result=0";
+            }
+            lock (this)
+            {
+                string userId;
+                fields.TryGetValue("UserId", out userId);
+                switch (command)
+                {
+                    case "SerialNumber":
+                        return "Result=0\tsn=" + SerialNumber;
+                    case "Capacity":
+                        return string.Format("Result=0\tusers={0}\tphotos={1}\tfp={2}\tpalm={3}", UserCapacity, PhotoCapacity, FingerPrintCapacity, PalmCapacity);
+                    case "Counts":
+                        return Counts(fields.ContainsKey("tablename") ? fields["tablename"] : "all");
+                    case "DeleteUser":
+                    case "DeleteAll":
+                        if (string.IsNullOrEmpty(userId) && command == "DeleteUser") { return "Result=-4"; }
+                        if (command == "DeleteAll" || userId == "*") { Users.Clear(); }
+                        else { Users.Remove(userId); }
+                        return "Result=0";
+                    case "Update":
+                        return Update(userId, fields);
+                    case "GetPalmTemplates":
+                        return "Result=0\tPalmTemplates=" + (_enrolledPalm == null ? "" : Convert.ToBase64String(_enrolledPalm));
+                    default:
+                        return "Result=-106";
+                }
+            }
+        }
+
+        private string Counts(string table)
+        {
+            Dictionary<string, int> counts = new Dictionary<string, int>
+            {
+                { "user", Users.Count },
+                { "userpicture", Users.Values.Count(u => u.Picture != null) },
+                { "biodata", Users.Values.Sum(u => (u.Template1 != null ? 1 : 0) + (u.Template2 != null ? 1 : 0) + (u.PalmTemplates != null ? 1 : 0)) },
+                { "biophoto", 0 }
+            };
+            return "Result=0" + string.Concat(counts.Where(c => table == "all" || c.Key == table).Select(c => string.Format("\t{0}={1}", c.Key, c.Value)));
+        }
+
+        private string Update(string userId, Dictionary<string, string> fields)
+        {
+            string value;
+            if (string.IsNullOrEmpty(userId)) { return "Result=-4"; }
+            if (!fields.TryGetValue("Name", out value) || value.Length == 0) { return "Result=-5"; }
+            if (fields.TryGetValue("Delete", out value) && value == "1") { Users.Remove(userId); }
+
+            TerminalUser user;
+            if (!Users.TryGetValue(userId, out user))
+            {
+                if (Users.Count >= UserCapacity) { return "Result=4"; }
+                user = new TerminalUser();
+            }
+            try
+            {
+                if (fields.TryGetValue("Picture", out value)) { user.Picture = Convert.FromBase64String(value); }
+                if (fields.TryGetValue("PalmTemplates", out value)) { user.PalmTemplates = Convert.FromBase64String(value); }
+            }
+            catch (FormatException)
+            {
+                return "Result=-104";
+            }
+            user.Name = fields["Name"];
+            user.Admin = fields.TryGetValue("Admin", out value) && value == "1";
+            if (fields.TryGetValue("Template1", out value)) { user.Template1 = value; }
+            if (fields.TryGetValue("Template2", out value)) { user.Template2 = value; }
+            Users[userId] = user;
+            return "Result=0";
+        }
+    }
+}
