@@ -1,0 +1,345 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace Ralsalio.ValsaRen.Maci {
+
+/// <summary>
+/// Native list of ContactlessMifareKey elements with List-like members. Indexes and counts are ints on
+/// this side.
+/// </summary>
+[Guid("0F27628F-4A05-40AB-98F9-F233F9033BA7")]
+public class ContactlessMifareKeyVector : global::System.IDisposable, global::System.Collections.Generic.IEnumerable<ContactlessMifareKey> {
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+
+  /// <summary>
+  /// Values below the current Count are refused, so Capacity can never be set under the number of
+  /// stored keys.
+  /// </summary>
+  public int Capacity {
+    get {
+      return (int)capacity();
+    }
+    set {
+      if ((uint)value < size())
+        throw new ArgumentOutOfRangeException("Capacity");
+      reserve((uint)(value));
+    }
+  }
+
+  public int Count {
+    get {
+      return (int)size();
+    }
+  }
+
+  public bool IsFixedSize {
+    get {
+      return false;
+    }
+  }
+
+  public bool IsReadOnly {
+    get {
+      return false;
+    }
+  }
+
+  public bool IsSynchronized {
+    get {
+      return false;
+    }
+  }
+
+  /// <summary>
+  /// The getter returns a non-owning view into the native element. It is only usable while this
+  /// vector lives and still holds that element.
+  /// </summary>
+  public ContactlessMifareKey this[int index]  {
+    get {
+      return getitem(index);
+    }
+    set {
+      setitem(index, value);
+    }
+  }
+
+  internal ContactlessMifareKeyVector(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  /// <summary>
+  /// Every element of c must be a ContactlessMifareKey, or the foreach cast throws
+  /// InvalidCastException. A null c throws after the empty native vector has already been created.
+  /// </summary>
+  public ContactlessMifareKeyVector(System.Collections.ICollection c) : this() {
+    if (c == null)
+      throw new ArgumentNullException("c");
+    foreach (ContactlessMifareKey element in c) {
+      this.Add(element);
+    }
+  }
+
+  public ContactlessMifareKeyVector() : this(maci_dotnet_nativePINVOKE.new_ContactlessMifareKeyVector__SWIG_0(), true) {
+  }
+
+  /// <summary>
+  /// A null other is passed as a zero pointer.
+  /// </summary>
+  public ContactlessMifareKeyVector(ContactlessMifareKeyVector other) : this(maci_dotnet_nativePINVOKE.new_ContactlessMifareKeyVector__SWIG_1(ContactlessMifareKeyVector.getCPtr(other)), true) {
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public ContactlessMifareKeyVector(int capacity) : this(maci_dotnet_nativePINVOKE.new_ContactlessMifareKeyVector__SWIG_2(capacity), true) {
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void Add(ContactlessMifareKey x) {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_Add(swigCPtr, ContactlessMifareKey.getCPtr(x));
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void AddRange(ContactlessMifareKeyVector values) {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_AddRange(swigCPtr, ContactlessMifareKeyVector.getCPtr(values));
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  private uint capacity() {
+    uint ret = maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_capacity(swigCPtr);
+    return ret;
+  }
+
+  public void Clear() {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_Clear(swigCPtr);
+  }
+
+  public void CopyTo(ContactlessMifareKey[] array)
+  {
+    CopyTo(0, array, 0, this.Count);
+  }
+
+  public void CopyTo(ContactlessMifareKey[] array, int arrayIndex)
+  {
+    CopyTo(0, array, arrayIndex, this.Count);
+  }
+
+  /// <summary>
+  /// Copies count elements starting at index into array, starting at arrayIndex. All arguments are
+  /// checked before anything is copied.
+  /// </summary>
+  public void CopyTo(int index, ContactlessMifareKey[] array, int arrayIndex, int count)
+  {
+    if (array == null)
+      throw new ArgumentNullException("array");
+    if (index < 0)
+      throw new ArgumentOutOfRangeException("index", "Value is less than zero");
+    if (arrayIndex < 0)
+      throw new ArgumentOutOfRangeException("arrayIndex", "Value is less than zero");
+    if (count < 0)
+      throw new ArgumentOutOfRangeException("count", "Value is less than zero");
+    if (array.Rank > 1)
+      throw new ArgumentException("Multi dimensional array.", "array");
+    // Example: with Count 5, index 3 and count 3, the sum is 6, which is more than 5, so the call
+    // is refused.
+    if (index+count > this.Count || arrayIndex+count > array.Length)
+      throw new ArgumentException("Number of elements to copy is too large.");
+    for (int i=0; i<count; i++)
+      array.SetValue(getitemcopy(index+i), arrayIndex+i);
+  }
+
+  public virtual void Dispose() {
+    lock(this) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          maci_dotnet_nativePINVOKE.delete_ContactlessMifareKeyVector(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, global::System.IntPtr.Zero);
+      }
+      global::System.GC.SuppressFinalize(this);
+    }
+  }
+
+  ~ContactlessMifareKeyVector() {
+    Dispose();
+  }
+
+  internal static HandleRef getCPtr(ContactlessMifareKeyVector obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  public ContactlessMifareKeyVectorEnumerator GetEnumerator() {
+    return new ContactlessMifareKeyVectorEnumerator(this);
+  }
+
+  private ContactlessMifareKey getitem(int index) {
+    // Ownership false: this wrapper never deletes the element. The vector does.
+    ContactlessMifareKey ret = new ContactlessMifareKey(maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_getitem(swigCPtr, index), false);
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  private ContactlessMifareKey getitemcopy(int index) {
+    ContactlessMifareKey ret = new ContactlessMifareKey(maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_getitemcopy(swigCPtr, index), true);
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public ContactlessMifareKeyVector GetRange(int index, int count) {
+    IntPtr cPtr = maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_GetRange(swigCPtr, index, count);
+    // A zero native pointer comes back as null instead of a wrapper.
+    ContactlessMifareKeyVector ret = (cPtr == IntPtr.Zero) ? null : new ContactlessMifareKeyVector(cPtr, true);
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public void Insert(int index, ContactlessMifareKey x) {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_Insert(swigCPtr, index, ContactlessMifareKey.getCPtr(x));
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void InsertRange(int index, ContactlessMifareKeyVector values) {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_InsertRange(swigCPtr, index, ContactlessMifareKeyVector.getCPtr(values));
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void RemoveAt(int index) {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_RemoveAt(swigCPtr, index);
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void RemoveRange(int index, int count) {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_RemoveRange(swigCPtr, index, count);
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public static ContactlessMifareKeyVector Repeat(ContactlessMifareKey value, int count) {
+    IntPtr cPtr = maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_Repeat(ContactlessMifareKey.getCPtr(value), count);
+    // A zero native pointer comes back as null.
+    ContactlessMifareKeyVector ret = (cPtr == IntPtr.Zero) ? null : new ContactlessMifareKeyVector(cPtr, true);
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  private void reserve(uint n) {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_reserve(swigCPtr, n);
+  }
+
+  public void Reverse() {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_Reverse__SWIG_0(swigCPtr);
+  }
+
+  public void Reverse(int index, int count) {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_Reverse__SWIG_1(swigCPtr, index, count);
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  private void setitem(int index, ContactlessMifareKey val) {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_setitem(swigCPtr, index, ContactlessMifareKey.getCPtr(val));
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void SetRange(int index, ContactlessMifareKeyVector values) {
+    maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_SetRange(swigCPtr, index, ContactlessMifareKeyVector.getCPtr(values));
+    if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  private uint size() {
+    uint ret = maci_dotnet_nativePINVOKE.ContactlessMifareKeyVector_size(swigCPtr);
+    return ret;
+  }
+
+  /// <summary>
+  /// Both interface enumerators are the same type, so foreach sees the same checks through either
+  /// one.
+  /// </summary>
+  global::System.Collections.Generic.IEnumerator<ContactlessMifareKey> global::System.Collections.Generic.IEnumerable<ContactlessMifareKey>.GetEnumerator() {
+    return new ContactlessMifareKeyVectorEnumerator(this);
+  }
+
+  global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() {
+    return new ContactlessMifareKeyVectorEnumerator(this);
+  }
+
+
+  /// <summary>
+  /// Walks the vector by index. It records Count when created and treats any later change in Count
+  /// as modification. Changes that leave Count the same are not detected.
+  /// </summary>
+  [Guid("9587B773-07E6-4CD9-B39B-B6CFCBE09C57")]
+  public sealed class ContactlessMifareKeyVectorEnumerator : global::System.Collections.Generic.IEnumerator<ContactlessMifareKey>, global::System.Collections.IEnumerator {
+    private ContactlessMifareKeyVector collectionRef;
+    private int currentIndex;
+    private object currentObject;
+    /// <summary>
+    /// Count recorded at construction. MoveNext and Reset compare against it.
+    /// </summary>
+    private int currentSize;
+
+    public ContactlessMifareKey Current {
+      get {
+        if (currentIndex == -1)
+          throw new InvalidOperationException("Enumeration not started.");
+        if (currentIndex > currentSize - 1)
+          throw new InvalidOperationException("Enumeration finished.");
+        // A null object here means the last MoveNext returned false.
+        if (currentObject == null)
+          throw new InvalidOperationException("Collection modified.");
+        return (ContactlessMifareKey)currentObject;
+      }
+    }
+
+    // Explicit non-generic interface implementation for IEnumerator extended by IEnumerator<(Of <(T>)>)
+    object System.Collections.IEnumerator.Current {
+      get {
+        return Current;
+      }
+    }
+
+    public ContactlessMifareKeyVectorEnumerator(ContactlessMifareKeyVector collection) {
+      collectionRef = collection;
+      currentIndex = -1;
+      currentObject = null;
+      currentSize = collectionRef.Count;
+    }
+
+    /// <summary>
+    /// Only resets position. It frees nothing and keeps the vector reference.
+    /// </summary>
+    public void Dispose() {
+      currentIndex = -1;
+      currentObject = null;
+    }
+
+    public bool MoveNext() {
+      int size = collectionRef.Count;
+      // Example: created when Count is 3, then one Add makes it 4. MoveNext returns false even
+      // though elements remain.
+      bool moveOkay = (currentIndex+1 < size) && (size == currentSize);
+      if (moveOkay) {
+        currentIndex++;
+        // Goes through the indexer, so Current is a borrowed view tied to the vector.
+        currentObject = collectionRef[currentIndex];
+      } else {
+        currentObject = null;
+      }
+      return moveOkay;
+    }
+
+    public void Reset() {
+      currentIndex = -1;
+      currentObject = null;
+      // Position is cleared before the check, so the enumerator is already back at the start when
+      // this throws.
+      if (collectionRef.Count != currentSize) {
+        throw new InvalidOperationException("Collection modified.");
+      }
+    }
+  }
+
+}
+
+}
