@@ -561,7 +561,8 @@ namespace AlleTro.RalsalioAcquisition
         private void ComponentForm_Load(object sender, EventArgs e)
         {
             // DLL Import to use close button removal
-            EnableMenuItem(GetSystemMenu(this.Handle, false), SC_CLOSE, MF_GRAYED);
+            if (Type.GetType("Mono.Runtime") == null)
+                EnableMenuItem(GetSystemMenu(this.Handle, false), SC_CLOSE, MF_GRAYED);
 
             // The trackbar's minimum is 1, so a threshold of 0 is shown as 1. A threshold above
             // 100 makes TrackBar.Value throw, so it must be 100 or less by the time the form

@@ -42,9 +42,11 @@ namespace AlleTro.RalsalioAcquisition
                         iedAssembly = Assembly.Load(AssemblyName.ASSEMBLY_MORPHOKIT);
                         break;
                     case DeviceType.RALSALIO_SMART:
+                    case DeviceType.RALSALIO_SMART_OPTIC:
                         iedAssembly = Assembly.Load(AssemblyName.ASSEMBLY_MORPHOSMART);
                         break;
                     case DeviceType.RALSALIO_KIT_FVP:
+                    case DeviceType.PKSC_LITE:
                         iedAssembly = Assembly.Load(AssemblyName.ASSEMBLY_MORPHOKIT_FVP);
                         break;
                     case DeviceType.DUMMY_DEVICE:

@@ -9,7 +9,7 @@ namespace DorroTra
     /// Every failure path (null input, unknown format, conversion or comparison error) ends in
     /// false rather than an exception.
     /// </summary>
-    public class Comparer : IComparer
+    public class Comparer : MarshalByRefObject, IComparer
     {
         #region Properties
         public string Name => "Jordan Ralsalio Comparer Component";
