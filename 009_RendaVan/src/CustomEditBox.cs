@@ -18,7 +18,7 @@ namespace RendaVan
 
             if (m.Msg == WM_NCPAINT && Focused == true)
             {
-                using (Graphics g = Graphics.FromHdc(GetWindowDC(Handle)))
+                using (Graphics g = Environment.OSVersion.Platform == PlatformID.Unix ? Graphics.FromHwnd(Handle) : Graphics.FromHdc(GetWindowDC(Handle)))
                 {
                     g.DrawRectangle(Pens.Red, 0, 0, Width - 1, Height - 1);
                 }

@@ -243,7 +243,7 @@ namespace RendaVan
         {
             // dwmapi.dll exists only from Windows major version 6 on. If the call fails, enabled
             // stays 0 and composition counts as off.
-            if (Environment.OSVersion.Version.Major >= 6)
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6)
             {
                 int enabled = 0;
                 DwmIsCompositionEnabled(ref enabled);
@@ -577,7 +577,7 @@ namespace RendaVan
             // again. PostMessage queues the close so it runs after this handler returns.
             _bStatusUpdateRunning = false;
 
-            PostMessage(this.Handle, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+            if (Environment.OSVersion.Platform == PlatformID.Unix) BeginInvoke((Action)Close); else PostMessage(this.Handle, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
         }
 
         private void UpdateSW3Status(bool bConnected)

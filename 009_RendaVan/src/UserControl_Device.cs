@@ -23,6 +23,8 @@ namespace RendaVan
             // the enum's declared values.
             foreach (WelteDor.Config.ReaderType rt in Enum.GetValues(typeof(WelteDor.Config.ReaderType)))
             {
+                // A value named twice (an alias) is listed once.
+                if (comboBoxAccessReaderType1.Items.Contains(rt.ToString())) continue;
                 comboBoxAccessReaderType1.Items.Add(rt.ToString());
                 comboBoxAccessReaderType2.Items.Add(rt.ToString());
             }

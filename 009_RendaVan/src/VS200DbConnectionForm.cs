@@ -333,7 +333,9 @@ namespace RendaVan
             label2.TextAlign = ContentAlignment.MiddleRight;
             buttonOK.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
             buttonOK.BackColor = Color.FromArgb(40, 96, 144);
-            buttonOK.DialogResult = DialogResult.OK;
+            // Mono closes the dialog as soon as the button sets the result, before the check runs; there the
+            // completion handler sets it.
+            if (Type.GetType("Mono.Runtime") == null) buttonOK.DialogResult = DialogResult.OK;
             buttonOK.FlatStyle = FlatStyle.Flat;
             buttonOK.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
             buttonOK.ForeColor = Color.WhiteSmoke;
