@@ -16,7 +16,7 @@ namespace MultiFingerAcquisition
        
         /// <summary>
         /// Maps a device type to the assembly that holds its driver. Any type without a case,
-        /// UNKNOWN included, yields an empty string, which callers treat as unsupported.
+        /// NO_DEVICE included, yields an empty string, which callers treat as unsupported.
         /// </summary>
         internal static string GetAssemblyNameByDeviceType(DeviceType item)
         {

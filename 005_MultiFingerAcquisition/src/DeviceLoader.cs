@@ -26,9 +26,9 @@ namespace MultiFingerAcquisition
             ISlapAcquisitionDevice SlapThumbDevice = null;
             bool interfaceFound = false;
 
-            // UNKNOWN returns null instead of throwing; BindEnrollmentDevice turns that null into
+            // NO_DEVICE returns null instead of throwing; BindEnrollmentDevice turns that null into
             // IED_ERR_INVALID_DEVICE_IDENTIFIER.
-            if (DeviceType == DeviceType.UNKNOWN)
+            if (DeviceType == DeviceType.NO_DEVICE)
             {
                 //Didn't have support for the kind of device
                 return null;

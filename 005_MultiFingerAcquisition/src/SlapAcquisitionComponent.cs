@@ -154,7 +154,7 @@ namespace MultiFingerAcquisition
         {
             //Load the device and create the instance of the device
             DeviceLoader components = new DeviceLoader();
-            // CreateDevice returns null only for UNKNOWN. Load and instantiation failures arrive
+            // CreateDevice returns null only for NO_DEVICE. Load and instantiation failures arrive
             // as IEDException instead.
             m_slapEnrollmentDevice = components.CreateDevice(device);
 

@@ -1,0 +1,132 @@
+// Stand-in for the slap driver assembly "DummyDevice" that 005 MultiFingerAcquisition loads by name
+// (AssemblyName.ASSEMBLY_DUMMYDEVICE). A plain device: Enroll captures one slap of four fingers of the
+// hand set by the biometric parameter "HandType" (right by default), raising acquisition, image and
+// progress events on the way, and returns the finger images with a template made from each;
+// CancelAcquisition ends a running Enroll with IED_ERR_CANCEL_ACQUISITION.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using MultiFingerAcquisition;
+
+namespace DummyDevice
+{
+    public class DummyDevice : ISlapAcquisitionDevice
+    {
+        const int Width = 64, Height = 80, Resolution = 500, StepMilliseconds = 100;
+
+        readonly Dictionary<string, object> connectionParameters = new Dictionary<string, object>();
+        readonly Dictionary<string, object> biometricParameters = new Dictionary<string, object>();
+        event ImageEventHandler imageEvent;
+        event AcquisitionEventHandler acquisitionEvent;
+        event EnrollmentEventHandler enrollmentEvent;
+        volatile bool cancelled;
+
+        public ISlapAcquisitionDeviceInfo GetDeviceInfo()
+        {
+            return new SlapAcquisitionDeviceInfo { DeviceName = "DummyDevice", SerialNumber = "00000001", ModelName = "Dummy slap", FirmwareVersion = "1.0", DeviceCommName = DeviceCommercialName.MWD };
+        }
+
+        public ISlapEnrollmentResult Enroll()
+        {
+            cancelled = false;
+            object hand;
+            var left = biometricParameters.TryGetValue("HandType", out hand) && hand is HandType && (HandType)hand == HandType.LEFT;
+            var positions = left
+                ? new[] { FingerPosition.LEFT_LITTLE, FingerPosition.LEFT_RING, FingerPosition.LEFT_MIDDLE, FingerPosition.LEFT_INDEX }
+                : new[] { FingerPosition.RIGHT_INDEX, FingerPosition.RIGHT_MIDDLE, FingerPosition.RIGHT_RING, FingerPosition.RIGHT_LITTLE };
+
+            Raise(Event(captureStarted: true));
+            Step(25);
+            Raise(Event(presenceDetected: true));
+            Step(50);
+            var images = new FingerImage[positions.Length];
+            var templates = new IFingerTemplate[positions.Length];
+            for (int i = 0; i < positions.Length; i++)
+            {
+                images[i] = Capture(positions[i], i);
+                templates[i] = new FingerTemplate { Id = (byte)positions[i], Buffer = Code(images[i].Data) };
+            }
+            imageEvent?.Invoke(images, images.Length);
+            Raise(Event(imageCaptured: true, preProcDone: true));
+            Step(75);
+            Raise(Event(codingMatchingDone: true, enrolmentAccepted: true));
+            Step(100);
+            return new SlapEnrollmentResult { FingerImage = images, FingerTemplate = templates };
+        }
+
+        public int CancelAcquisition()
+        {
+            cancelled = true;
+            return 0;
+        }
+
+        public void SetConnectionParameter(string parameterName, object parameterValue)
+        {
+            // Kept as given: the stand-in needs no connection.
+            connectionParameters[parameterName] = parameterValue;
+        }
+
+        public void SetBiometricParameter(string parameterName, object parameterValue)
+        {
+            biometricParameters[parameterName] = parameterValue;
+        }
+
+        public void Disconnect()
+        {
+            // No hardware is held.
+        }
+
+        public void RegisterImageEvent(ImageEventHandler ImageEvent) { imageEvent += ImageEvent; }
+        public void UnregisterImageEvent(ImageEventHandler ImageEvent) { imageEvent -= ImageEvent; }
+        public void RegisterAcquisitionEvent(AcquisitionEventHandler AcquisitionEvent) { acquisitionEvent += AcquisitionEvent; }
+        public void UnregisterAcquisitionEvent(AcquisitionEventHandler AcquisitionEvent) { acquisitionEvent -= AcquisitionEvent; }
+        public void RegisterEnrollmentEvent(EnrollmentEventHandler EnrollmentEvent) { enrollmentEvent += EnrollmentEvent; }
+        public void UnregisterEnrollmentEvent(EnrollmentEventHandler EnrollmentEvent) { enrollmentEvent -= EnrollmentEvent; }
+
+        // Waits one capture step, then reports progress; a cancel during the wait ends the enrollment.
+        void Step(int progress)
+        {
+            Thread.Sleep(StepMilliseconds);
+            if (cancelled)
+                throw new IEDException("Acquisition cancelled", ErrorCodes.IED_ERR_CANCEL_ACQUISITION);
+            enrollmentEvent?.Invoke(progress);
+        }
+
+        void Raise(SlapAcquisitionEvent e)
+        {
+            acquisitionEvent?.Invoke(e);
+        }
+
+        // A Gray8 image of ridges whose spacing differs from finger to finger.
+        static FingerImage Capture(FingerPosition position, int slot)
+        {
+            var data = new byte[Width * Height];
+            for (int y = 0; y < Height; y++)
+                for (int x = 0; x < Width; x++)
+                    data[y * Width + x] = (byte)(128 + 127 * Math.Sin((x + y * 0.5) / (3.0 + slot + (int)position)));
+            return new FingerImage { Data = data, Width = Width, Height = Height, Resolution = Resolution, FingerId = position, Finger_Status = FingerStatus.NORMAL };
+        }
+
+        // The template is the mean grey level of each 8 x 8 block of the image.
+        static byte[] Code(byte[] image)
+        {
+            var template = new byte[(Width / 8) * (Height / 8)];
+            for (int i = 0; i < template.Length; i++)
+            {
+                int bx = i % (Width / 8) * 8, by = i / (Width / 8) * 8, sum = 0;
+                for (int y = by; y < by + 8; y++)
+                    for (int x = bx; x < bx + 8; x++)
+                        sum += image[y * Width + x];
+                template[i] = (byte)(sum / 64);
+            }
+            return template;
+        }
+
+        static SlapAcquisitionEvent Event(bool captureStarted = false, bool presenceDetected = false, bool imageCaptured = false, bool preProcDone = false, bool codingMatchingDone = false, bool enrolmentAccepted = false)
+        {
+            return new SlapAcquisitionEvent(captureStarted, presenceDetected, imageCaptured, preProcDone, codingMatchingDone,
+                false, false, false, false, false, false, false, false, false, false, false, false, false, false, false,
+                false, false, false, false, false, false, false, false, enrolmentAccepted, false, false, 1, enrolmentAccepted ? 1 : 0);
+        }
+    }
+}

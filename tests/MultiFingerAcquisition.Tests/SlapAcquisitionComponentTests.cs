@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using MultiFingerAcquisition;
+using Xunit;
+
+namespace MultiFingerAcquisition.Tests
+{
+    public class SlapAcquisitionComponentTests
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        readonly SlapAcquisitionComponent component = new SlapAcquisitionComponent();
+        readonly ManualResetEvent captureStarted = new ManualResetEvent(false), terminated = new ManualResetEvent(false);
+        readonly List<int> progress = new List<int>();
+        FingerImage[] shownImages;
+        bool success;
+
+        void OnTerminated(bool ok) { success = ok; terminated.Set(); }
+
+        // RunEnrollment without its window: the device handlers the window would register, the
+        // component's terminated event, then the component's own start from the window's shown event.
+        void StartEnrollment()
+        {
+            var device = (ISlapAcquisitionDevice)typeof(SlapAcquisitionComponent).GetProperty("SlapEnrollmentDevice", Private).GetValue(component);
+            device.RegisterImageEvent((images, count) => shownImages = images);
+            device.RegisterEnrollmentEvent(p => progress.Add(p));
+            device.RegisterAcquisitionEvent(e => { if (e.CaptureStarted) captureStarted.Set(); });
+            var terminatedEvent = typeof(SlapAcquisitionComponent).GetEvent("m_EnrollementTerminated", Private);
+            terminatedEvent.GetAddMethod(true).Invoke(component, new object[] { Delegate.CreateDelegate(terminatedEvent.EventHandlerType, this, "OnTerminated") });
+            typeof(SlapAcquisitionComponent).GetMethod("StartEnrollLive", Private).Invoke(component, null);
+        }
+
+        [Fact]
+        public void ListsTheComponentsWhoseDriverIsPresent()
+        {
+            Assert.Equal(new[] { DeviceType.DUMMYDEVICE }, component.CheckAvailableComponents());
+        }
+
+        [Fact]
+        public void BindsThePresentDriverAndRefusesOthers()
+        {
+            component.BindEnrollmentDevice(DeviceType.DUMMYDEVICE);
+            Assert.Equal(ErrorCodes.IED_ERR_INTERNAL, Assert.Throws<IEDException>(() => component.BindEnrollmentDevice(DeviceType.MORPHOKIT)).ErrorCode);
+            Assert.Equal(ErrorCodes.IED_ERR_INVALID_DEVICE_IDENTIFIER, Assert.Throws<IEDException>(() => component.BindEnrollmentDevice(DeviceType.NO_DEVICE)).ErrorCode);
+        }
+
+        [Fact]
+        public void EnrollsTheHandSetByParametersThroughTheComponent()
+        {
+            Assert.Throws<InvalidCastException>(() => component.SetGUIParameter("ShowLive", "true"));
+            component.BindEnrollmentDevice(DeviceType.DUMMYDEVICE);
+            component.SetConnectionParameter("Port", "USB");
+            component.SetBiometricParameter("HandType", HandType.LEFT);
+
+            StartEnrollment();
+            Assert.True(terminated.WaitOne(10000));
+
+            Assert.True(success);
+            var result = component.SlapEnrollmentResult;
+            var left = new[] { FingerPosition.LEFT_LITTLE, FingerPosition.LEFT_RING, FingerPosition.LEFT_MIDDLE, FingerPosition.LEFT_INDEX };
+            Assert.True(left.SequenceEqual(result.FingerImage.Select(i => i.FingerId)));
+            Assert.Equal(left.Select(p => (byte)p), result.FingerTemplate.Select(t => t.Id));
+            Assert.All(result.FingerImage, i => Assert.Equal(i.Width * i.Height, i.Data.Length));
+            Assert.Equal(result.FingerImage, shownImages);
+            Assert.Equal(new[] { 25, 50, 75, 100 }, progress);
+        }
+
+        [Fact]
+        public void CancelEndsTheEnrollmentWithTheCancelMessage()
+        {
+            component.BindEnrollmentDevice(DeviceType.DUMMYDEVICE);
+            StartEnrollment();
+            Assert.True(captureStarted.WaitOne(10000));
+            component.CancelAcquisition();
+            Assert.True(terminated.WaitOne(10000));
+
+            Assert.False(success);
+            var error = (IEDException)typeof(SlapAcquisitionComponent).GetField("m_IED_exception", Private).GetValue(component);
+            Assert.Equal(ErrorCodes.IED_ERR_CANCEL_ACQUISITION, error.ErrorCode);
+            Assert.Equal("Operation cancelled", error.Message);
+            Assert.Null(component.SlapEnrollmentResult);
+        }
+    }
+}
