@@ -6,6 +6,10 @@ namespace JalbeNia
     {
         static int Main(string[] args)
         {
+            // /install or /uninstall (with /silent) registers the service instead of running it.
+            if (args.Length > 0)
+                return new Installer().Do(args);
+
             ServiceBase[] ServicesToRun = new ServiceBase[]
             {
                 new MainService()

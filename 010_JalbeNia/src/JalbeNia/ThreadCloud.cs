@@ -35,7 +35,7 @@ namespace JalbeNia
             // Works on a copy, so the web call sees a fixed snapshot of the settings.
             config.Set(TaskMain.Config, true);
 
-            LicenceResultReturn l = await Config.ToWebService(config);
+            ServiceResult l = await Config.ToWebService(config);
             // A licence result of -1 skips saving the returned settings.
             if ((int)(l.LicenceResult) != -1)
             {

@@ -303,6 +303,9 @@ namespace JalbeNia
         private bool EnableFW()
         {
             INetFwMgr fwMgr = null;
+            // Mono has no Windows Firewall COM manager: there is no port to open.
+            if (Type.GetType("Mono.Runtime") != null)
+                return true;
             try
             { 
                 // Uses the Windows Firewall COM manager. If it can't be created, the port isn't

@@ -623,7 +623,7 @@ namespace JalbeNia
             _bOnlyVS100 = _bOnlyVS100 && TaskMain.Config.IsVS200;
             if(request != null)
                 CurrentMessageType = receivedMessageType;
-            if (request == null || !request.Do(_readerType == ReaderType.VisitorVehicleExitReader, xmldoc, this, out errDevice, out sMessage))
+            if (request == null || !request.Do(_readerType == ReaderType.Exit, xmldoc, this, out errDevice, out sMessage))
             {
                 TaskMain.WriteMessage("Incorrect received message (Xml)");
                 if (request == null)
@@ -674,12 +674,12 @@ namespace JalbeNia
                 return;
             }
             string sMessage = string.Empty;
-            if (readerType == ReaderType.VisitorVehicleEntryReader)
+            if (readerType == ReaderType.Entry)
             {
                 Visitor.AddExpiryFields();
             }
             else if (bMustDoAccess && !_bOnlyVS100 && TaskMain.Config.IsVS200 &&
-                     TaskMain.Config.Feature.VS100.FeatureID == FeatureID._1)
+                     TaskMain.Config.Feature.VS100.FeatureID == FeatureID.Paperless)
             {
                 if (!Visitor.VS200_CompareDepartureVsArrival(out sMessage))
                 {

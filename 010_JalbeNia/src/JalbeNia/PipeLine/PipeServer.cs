@@ -155,6 +155,15 @@ namespace JalbeNia.PipeLine
             if (_cancelSource == null) return;
 
             _cancelSource.Cancel();
+            // Under Mono a wait for a client ignores the cancellation; a client connecting ends it.
+            try
+            {
+                using (NamedPipeClientStream client = new NamedPipeClientStream(".", Tools.String_ServicePipeName))
+                    client.Connect(500);
+            }
+            catch (Exception)
+            {
+            }
 
             while (_backgroundWorker.IsBusy)
             {

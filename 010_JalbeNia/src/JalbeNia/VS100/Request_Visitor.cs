@@ -72,7 +72,7 @@ namespace JalbeNia.VS100
                 return false;
             }
 
-            if(agInitial < 1 && threadSocket.TaskMain.Config.Feature.VS100.FeatureID == FeatureID.AOD)
+            if(agInitial < 1 && threadSocket.TaskMain.Config.Feature.VS100.FeatureID == FeatureID.Access)
             {
                 error = "Unknown access area group";
                 errorType = WelteDor.ErrorType.DbFailure;

@@ -4,7 +4,7 @@ namespace JalbeNia.VS200
 {
     class DebugXml
     {
-        public static void Do(string xml, bool bMainForm, bool bReceived, bool bPermanent)
+        public static void Do(string xml, bool bMainForm, bool sending, bool permanent)
         {
         }
     }

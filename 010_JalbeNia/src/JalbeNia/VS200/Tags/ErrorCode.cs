@@ -8,6 +8,7 @@ namespace JalbeNia.VS200.Tags
     {
         WaitVisitorConfirmation = -1,
         Success = 0,
+        NoError = Success,
         IncorrectProductKey = 1,
         SiteNotActivated = 2,
         AccountSuspended = 3,

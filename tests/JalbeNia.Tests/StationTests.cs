@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Xml.Linq;
+using WelteDor;
+using WelteDor.Config;
+using Xunit;
+
+namespace JalbeNia.Tests
+{
+    /// <summary>
+    /// Scanning stations on the listener; what the licence gates starts behind its check.
+    /// </summary>
+    public class StationTests : IDisposable
+    {
+        readonly string _folder = Site.NewFolder();
+        Running _site;
+
+        public void Dispose()
+        {
+            _site?.Dispose();
+            Directory.Delete(_folder, true);
+        }
+
+        Running Start(bool bEnrolment = false)
+        {
+            return _site = new Running(Site.Config(Site.FreePort(), null, _folder, bEnrolment));
+        }
+
+        static XElement Ask(Running site, string xml)
+        {
+            using (Socket station = Site.Connect(site.Port))
+            {
+                Site.Send(station, xml);
+                return Site.Receive(station);
+            }
+        }
+
+        [Fact]
+        public void Station_WithoutDeviceOrWithABadLane_GetsItsError_AndAnyRequestTheLicenceRefusal()
+        {
+            Running site = Start();
+
+            XElement reply = Ask(site, Site.Command("RequestLicence", string.Empty, deviceSN: null));
+            Assert.Equal((int)ErrorType.MessageSyntax, (int)reply.Element("ErrorType"));
+            Assert.Equal("Unknown device serial number", (string)reply.Element("Error"));
+
+            reply = Ask(site, Site.Command("Visitor", "<Lane>3</Lane><Visitor><F_VISITOR_IDNUM>ID9</F_VISITOR_IDNUM></Visitor>"));
+            Assert.Equal("Incorrect lane number (3)", (string)reply.Element("Error"));
+
+            reply = Ask(site, Site.Command("Visitor", "<Lane>1</Lane><Visitor><F_VISITOR_IDNUM>ID9</F_VISITOR_IDNUM></Visitor>"));
+            Assert.Equal((int)ErrorType.InvalidLicence, (int)reply.Element("ErrorType"));
+        }
+
+        [Fact]
+        public void BehindTheLicence_Licence_AreaGroups_Visitor_AndItsFormatError()
+        {
+            Running site = Start();
+            Socket station = site.Station();
+
+            XElement reply = site.Behind(station, "RequestLicence", string.Empty);
+            Assert.Equal("ReplyLicence", (string)reply.Element("MessageType"));
+            Assert.Equal("Test site", (string)reply.Element("Licence").Element("SiteName"));
+            Assert.Equal("True", (string)reply.Element("Licence").Element("isActive"));
+
+            reply = site.Behind(station, "RequestAG", string.Empty);
+            Assert.Equal("ReplyAG", (string)reply.Element("MessageType"));
+            Assert.NotEmpty(reply.Element("AreaGroups").Elements());
+
+            reply = site.Behind(station, "Visitor", "<Lane>1</Lane><Visitor><F_VISITOR_IDNUM>ID9</F_VISITOR_IDNUM><F_VISITOR_NAME>Lee</F_VISITOR_NAME><F_VISITOR_AGRP>1</F_VISITOR_AGRP></Visitor>");
+            Assert.Equal("ReplyVisitor", (string)reply.Element("MessageType"));
+            Assert.Equal("ID9", (string)reply.Element("Visitor").Element("F_VISITOR_IDNUM"));
+
+            ErrorType errorType;
+            string error;
+            Assert.False(site.Behind(station, "Visitor", "<Lane>1</Lane><Visitor><F_VISITOR_NAME>Lee</F_VISITOR_NAME></Visitor>", 1, ReaderType.Entry, out errorType, out error));
+            Assert.Equal(ErrorType.InvalidFormat, errorType);
+            Assert.Equal("Unknown visitor ID", error);
+        }
+
+        [Fact]
+        public void Enrolment_ThroughTheTerminal_GivesATemplate_ThenTheVisitorReply()
+        {
+            Running site = Start(bEnrolment: true);
+            Socket station = site.Station();
+
+            XElement reply = site.Behind(station, "Visitor", "<Lane>1</Lane><Visitor><F_VISITOR_IDNUM>ID7</F_VISITOR_IDNUM><F_VISITOR_F_NAMES>Ann</F_VISITOR_F_NAMES><F_VISITOR_AGRP>1</F_VISITOR_AGRP></Visitor>");
+            Assert.Equal("ReplyVisitorEnrolment", (string)reply.Element("MessageType"));
+
+            reply = Site.Receive(station);
+            Assert.Equal("ReplyVisitor", (string)reply.Element("MessageType"));
+            Assert.Equal(32, site.LastSocket.Visitor.FingerTemplate.Length);
+        }
+    }
+}
