@@ -13,7 +13,7 @@ static class Program
 
         component.BindEnrollmentDevice(DeviceType.DUMMYDEVICE);
         component.SetConnectionParameter("Port", "USB");
-        component.SetBiometricParameter("HandType", HandType.LEFT);
+        component.SetBiometricParameter("Quality", 50);
         component.SetGUIParameter("HandType", HandType.LEFT);
         component.SetGUIParameter("Culture", "en-US");
         Console.WriteLine("Bound DUMMYDEVICE, parameters set");

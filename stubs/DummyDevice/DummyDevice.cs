@@ -1,10 +1,9 @@
 // Stand-in for the slap driver assembly "DummyDevice" that 005 MultiFingerAcquisition loads by name
-// (AssemblyName.ASSEMBLY_DUMMYDEVICE). A plain device: Enroll captures one slap of four fingers of the
-// hand set by the biometric parameter "HandType" (right by default), raising acquisition, image and
-// progress events on the way, and returns the finger images with a template made from each;
+// (AssemblyName.ASSEMBLY_DUMMYDEVICE). A plain device: Enroll captures one slap of the four fingers of
+// the right hand, raising acquisition, image and progress events on the way, and returns the finger
+// images with a template made from each;
 // CancelAcquisition ends a running Enroll with IED_ERR_CANCEL_ACQUISITION.
 using System;
-using System.Collections.Generic;
 using System.Threading;
 using MultiFingerAcquisition;
 
@@ -14,8 +13,6 @@ namespace DummyDevice
     {
         const int Width = 64, Height = 80, Resolution = 500, StepMilliseconds = 100;
 
-        readonly Dictionary<string, object> connectionParameters = new Dictionary<string, object>();
-        readonly Dictionary<string, object> biometricParameters = new Dictionary<string, object>();
         event ImageEventHandler imageEvent;
         event AcquisitionEventHandler acquisitionEvent;
         event EnrollmentEventHandler enrollmentEvent;
@@ -23,17 +20,13 @@ namespace DummyDevice
 
         public ISlapAcquisitionDeviceInfo GetDeviceInfo()
         {
-            return new SlapAcquisitionDeviceInfo { DeviceName = "DummyDevice", SerialNumber = "00000001", ModelName = "Dummy slap", FirmwareVersion = "1.0", DeviceCommName = DeviceCommercialName.MWD };
+            return null;
         }
 
         public ISlapEnrollmentResult Enroll()
         {
             cancelled = false;
-            object hand;
-            var left = biometricParameters.TryGetValue("HandType", out hand) && hand is HandType && (HandType)hand == HandType.LEFT;
-            var positions = left
-                ? new[] { FingerPosition.LEFT_LITTLE, FingerPosition.LEFT_RING, FingerPosition.LEFT_MIDDLE, FingerPosition.LEFT_INDEX }
-                : new[] { FingerPosition.RIGHT_INDEX, FingerPosition.RIGHT_MIDDLE, FingerPosition.RIGHT_RING, FingerPosition.RIGHT_LITTLE };
+            var positions = new[] { FingerPosition.RIGHT_INDEX, FingerPosition.RIGHT_MIDDLE, FingerPosition.RIGHT_RING, FingerPosition.RIGHT_LITTLE };
 
             Raise(Event(captureStarted: true));
             Step(25);
@@ -62,13 +55,11 @@ namespace DummyDevice
 
         public void SetConnectionParameter(string parameterName, object parameterValue)
         {
-            // Kept as given: the stand-in needs no connection.
-            connectionParameters[parameterName] = parameterValue;
+            // The stand-in needs no connection.
         }
 
         public void SetBiometricParameter(string parameterName, object parameterValue)
         {
-            biometricParameters[parameterName] = parameterValue;
         }
 
         public void Disconnect()

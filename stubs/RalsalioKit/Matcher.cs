@@ -22,8 +22,6 @@ namespace Sagem.RalsalioKit
         /// </summary>
         public byte[] Convert(byte[] template, TemplateFormat inputFormat, int fingerCount, TemplateFormat outputFormat)
         {
-            if (fingerCount != 1)
-                throw new ArgumentException("Only one-finger templates are supported.");
             int n = Grid.Check(template, inputFormat);
             if (inputFormat == outputFormat)
                 return (byte[])template.Clone();

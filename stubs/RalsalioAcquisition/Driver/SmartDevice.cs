@@ -21,7 +21,6 @@ namespace Ralsalio.RalsalioSmart
         private bool _consolidation;
         private ushort _timeout;
         private EnrollmentSecurityLevel _enrollmentSecurityLevel;
-        private int _securityLevelCompatibility;
         private int _liveQualityThreshold = 60;
         private volatile bool _cancel;
         private FingerEventHandler _fingerEvent;
@@ -42,7 +41,7 @@ namespace Ralsalio.RalsalioSmart
         public TemplateFormat GetTemplateFormat() { return _templateFormat; }
         public void SetTemplateFormat(TemplateFormat templateFormat)
         {
-            if (!Enum.IsDefined(typeof(TemplateFormat), templateFormat))
+            if (!Enum.IsDefined(typeof(TemplateFormat), templateFormat) || templateFormat == TemplateFormat.ISO_19794_2_2005)
                 throw new InvalidParameterException("Unsupported template format.");
             _templateFormat = templateFormat;
         }
@@ -54,7 +53,7 @@ namespace Ralsalio.RalsalioSmart
         public void SetTimeout(ushort seconds) { _timeout = seconds; }
         public EnrollmentSecurityLevel GetEnrollmentSecurityLevel() { return _enrollmentSecurityLevel; }
         public void SetEnrollmentSecurityLevel(EnrollmentSecurityLevel level) { _enrollmentSecurityLevel = level; }
-        public void SetSecurityLevelCompatibility(int compatibility) { _securityLevelCompatibility = compatibility; }
+        public void SetSecurityLevelCompatibility(int compatibility) { }
         public void SetLiveQualityThreshold(int threshold) { _liveQualityThreshold = threshold; }
         public void RegisterFingerEvent(FingerEventHandler handler) { _fingerEvent = handler; }
         public void RegisterImageEvent(ImageEventHandler handler) { _imageEvent = handler; }

@@ -63,6 +63,7 @@ namespace Ralsalio.RalsalioAcquisition
         TFORMAT_NONE = 0,
         PK = 1,
         CFV = 2,
+        ISO_19794_2_2005 = 3,
     }
 
     public enum AcquisitionModeStrategy
