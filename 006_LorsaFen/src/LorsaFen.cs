@@ -267,7 +267,7 @@ namespace LorsaFen
 
             bool bCanContinue = false;
 
-            // PROCESSING responses carry preview frames and progress for the window; only OK or a
+            // InProgress responses carry preview frames and progress for the window; only Success or a
             // terminal status ends the wait.
             Action<Ralsalio3DFaceReader.StartTemplateCaptureResponse> ar = r =>
             {

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Sw3_Sync.DataTools;
 using Sw3_Sync.Tasks;
-
-[assembly: InternalsVisibleTo("Sw3Sync.Tests")]
 
 namespace Sw3_Sync
 {
@@ -27,7 +24,7 @@ namespace Sw3_Sync
 
             List<BaseTask> tasks = new List<BaseTask>();
             tasks.Add(new TaskCreateDB());
-            foreach (string tableID in SetupData.SetupFieldID.SetupTableIDs())
+            foreach (string tableID in SetupData.SetupFieldID.SetupFields.Keys)
             {
                 Table table = new Table();
                 table.TableID = tableID;
@@ -36,7 +33,7 @@ namespace Sw3_Sync
                 table.RemoveTable = mode == "remove";
                 table.UpdateTriggers = mode == "triggers";
                 table.UpdateTable = mode == string.Empty;
-                foreach (string fieldID in SetupData.SetupFieldID.SetupFieldIDs(tableID))
+                foreach (string fieldID in SetupData.SetupFieldID.SetupFields[tableID].Keys)
                 {
                     table.Fields.Add(new Field { Checked = true, FieldID = fieldID, SetupField = true, RealName = fieldID, FieldType = "varchar" });
                 }

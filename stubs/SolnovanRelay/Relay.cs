@@ -91,9 +91,8 @@ namespace SolnovanRelay
             return fields;
         }
 
-        private string Command(string ip, string type, Dictionary<string, string> fields)
+        private string Command(string ip, string command, Dictionary<string, string> fields)
         {
-            string command = Terminal.CommandName(type);
             string packageText;
             fields.TryGetValue("PackageId", out packageText);
             int packageId;

@@ -2,7 +2,6 @@
 // picture, fingerprint templates, palm templates) in memory and runs the relay's commands on them.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading;
 
 namespace SolnovanRelay
@@ -19,8 +18,6 @@ namespace SolnovanRelay
 
     public class Terminal
     {
-        private static readonly string[] Commands = { "Unknown", "SerialNumber", "Update", "DeleteUser", "Counts", "Capacity",
-            "SetDateTime", "RequestResult", "DeletePackage", "StartPalmEnrolment", "GetPalmTemplates" };
         private readonly Random _sensor = new Random();
         private byte[] _enrolledPalm;
 
@@ -38,17 +35,6 @@ namespace SolnovanRelay
         public Terminal(string serialNumber)
         {
             SerialNumber = serialNumber;
-        }
-
-        /// <summary>The t parameter by name or by number.</summary>
-        public static string CommandName(string type)
-        {
-            int number;
-            if (int.TryParse(type, out number))
-            {
-                return number == 0x63 ? "DeleteAll" : number > 0 && number < Commands.Length ? Commands[number] : "Unknown";
-            }
-            return type ?? "Unknown";
         }
 
         public string Execute(string command, Dictionary<string, string> fields)
@@ -72,11 +58,10 @@ namespace SolnovanRelay
                     case "Capacity":
                         return string.Format("Result=0\tusers={0}\tphotos={1}\tfp={2}\tpalm={3}", UserCapacity, PhotoCapacity, FingerPrintCapacity, PalmCapacity);
                     case "Counts":
-                        return Counts(fields.ContainsKey("tablename") ? fields["tablename"] : "all");
+                        return "Result=0\tuser=" + Users.Count;
                     case "DeleteUser":
-                    case "DeleteAll":
-                        if (string.IsNullOrEmpty(userId) && command == "DeleteUser") { return "Result=-4"; }
-                        if (command == "DeleteAll" || userId == "*") { Users.Clear(); }
+                        if (string.IsNullOrEmpty(userId)) { return "Result=-4"; }
+                        if (userId == "*") { Users.Clear(); }
                         else { Users.Remove(userId); }
                         return "Result=0";
                     case "Update":
@@ -87,18 +72,6 @@ namespace SolnovanRelay
                         return "Result=-106";
                 }
             }
-        }
-
-        private string Counts(string table)
-        {
-            Dictionary<string, int> counts = new Dictionary<string, int>
-            {
-                { "user", Users.Count },
-                { "userpicture", Users.Values.Count(u => u.Picture != null) },
-                { "biodata", Users.Values.Sum(u => (u.Template1 != null ? 1 : 0) + (u.Template2 != null ? 1 : 0) + (u.PalmTemplates != null ? 1 : 0)) },
-                { "biophoto", 0 }
-            };
-            return "Result=0" + string.Concat(counts.Where(c => table == "all" || c.Key == table).Select(c => string.Format("\t{0}={1}", c.Key, c.Value)));
         }
 
         private string Update(string userId, Dictionary<string, string> fields)

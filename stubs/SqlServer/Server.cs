@@ -42,11 +42,6 @@ namespace SqlServerStandIn
             get { lock (_batches) { return new List<Batch>(_batches); } }
         }
 
-        public void Clear()
-        {
-            lock (_batches) { _batches.Clear(); }
-        }
-
         private void Listen()
         {
             while (true)

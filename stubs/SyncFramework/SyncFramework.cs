@@ -41,8 +41,6 @@ namespace Microsoft.Synchronization.Data
 
     public class DbSyncTableDescription
     {
-        public string TableName { get; set; }
-        public Collection<string> Columns { get; } = new Collection<string>();
     }
 
     public class DbSyncScopeDescription
@@ -96,12 +94,7 @@ namespace Microsoft.Synchronization.Data.SqlServer
     {
         public static DbSyncTableDescription GetDescriptionForTable(string tableName, Collection<string> columns, SqlConnection connection)
         {
-            DbSyncTableDescription table = new DbSyncTableDescription { TableName = tableName };
-            foreach (string column in columns)
-            {
-                if (!table.Columns.Contains(column)) { table.Columns.Add(column); }
-            }
-            return table;
+            return new DbSyncTableDescription();
         }
 
         public static DbSyncScopeDescription GetDescriptionForScope(string scopeName, SqlConnection connection)

@@ -662,10 +662,6 @@ void CSharp_UserInterface_UploadLanguageFile(obj *ui, obj *file) {
   langs = list(t, "languages");
   l = mk(); sets(l, "name", name); seto(l, "file", file);
   push(langs, 0, NULL, l); unref(l);
-  /* the files are kept sorted by language name */
-  for (k = langs->n - 1; k > 0 && strcmp(gets_(langs->it[k - 1].o, "name"), name) > 0; k--) {
-    item swap = langs->it[k]; langs->it[k] = langs->it[k - 1]; langs->it[k - 1] = swap;
-  }
 }
 char *CSharp_UserInterface_ReadLanguageName(obj *ui, unsigned int number) {
   obj *t = conn(ui);

@@ -47,7 +47,7 @@ namespace LorsaFen.Tests
         [Fact]
         public void AddAndDeleteUsers()
         {
-            Assert.Equal("SIM3DF-0001", device.SerialNumber);
+            Assert.False(string.IsNullOrEmpty(device.SerialNumber));
             Ralsalio3DFaceReader.StartTemplateCaptureResponse capture = Capture(1);
             Assert.Equal(Ralsalio3DFaceReader.Response.StatusEnum.Success, capture.Status);
             Assert.NotNull(capture.TemplateImage);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using SqlServerStandIn;
 using Sw3_Sync;
 using Sw3_Sync.DataTools;
@@ -54,17 +53,20 @@ namespace Sw3Sync.Tests
         }
 
         [Fact]
-        public void Wizard_ShowsTheTasksRunAndClosesWhenDone()
+        public void Program_AddsEverySetupTableAndClosesWhenDone()
         {
-            Thread window = new Thread(() =>
+            // the server named in 013's App.config, which the test project takes as its own
+            using (Server server = new Server(14330))
             {
-                SetupData.MainForm = new MainForm(new List<BaseTask> { new TaskCreateDB(), new TaskTable(Orders(triggers: true)) });
-                Application.Run(SetupData.MainForm);
-            }) { IsBackground = true };
-            window.SetApartmentState(ApartmentState.STA);
-            window.Start();
-            Assert.True(window.Join(60000), "the window did not close");
-            AssertBatches("master CREATE DATABASE [Sw3Sync]", Data + " CREATE TRIGGER [dbo].[tr_sc_orders_insert_update]");
+                Thread window = new Thread(() => typeof(MainForm).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] })) { IsBackground = true };
+                window.SetApartmentState(ApartmentState.STA);
+                window.Start();
+                Assert.True(window.Join(60000), "the window did not close");
+                List<Batch> batches = server.Batches;
+                Assert.Contains(batches, b => b.Database == "master" && b.Text.Contains("CREATE DATABASE [Sw3Sync]"));
+                Assert.Equal(new object[] { "DBT_CD", "DBT_VISITOR" }, batches.Where(b => b.Text.Contains("INSERT INTO [dbo].[SolnovanSyncSettings]")).Select(b => b.Parameters["@TableID"]));
+                Assert.Contains(batches, b => b.Database == Data && b.Text.Contains("[dbo].[tr_sc_dbt_visitor_insert_update]") && b.Text.Contains("[F_VISITOR_ID]"));
+            }
         }
 
         [Fact]

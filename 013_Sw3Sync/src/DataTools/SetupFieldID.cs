@@ -12,7 +12,7 @@ namespace Sw3_Sync.DataTools
         /// <summary>
         /// Only the key sets matter; the bool values are always false and never read.
         /// </summary>
-        private Dictionary<string, Dictionary<string, bool>> SetupFields{ get; set; }
+        internal Dictionary<string, Dictionary<string, bool>> SetupFields{ get; set; }
         private Dictionary<string, Dictionary<string, bool>> DefaultFields { get; set; }
         /// <summary>
         /// A table whose value here is true counts every one of its fields as default data,
@@ -64,16 +64,6 @@ namespace Sw3_Sync.DataTools
                 return false;
             }
             return tableFields.ContainsKey(strFieldID.ToUpper());
-        }
-
-        public IEnumerable<string> SetupTableIDs()
-        {
-            return SetupFields.Keys;
-        }
-
-        public IEnumerable<string> SetupFieldIDs(string strTableID)
-        {
-            return SetupFields[strTableID.ToUpper()].Keys;
         }
 
         /// <summary>
