@@ -4,15 +4,13 @@ using System.Windows.Forms;
 namespace RendaVan
 {
     /// <summary>
-    /// Borderless dialog with the tool's title bar: a title label and a close button; dragging the
-    /// bar moves the dialog.
+    /// Borderless dialog with the tool's title bar: a title label and a close button.
     /// </summary>
     public class BaseForm : Form
     {
         protected Label labelTitle;
         private Panel panelTitle;
         private CustomButton buttonClose;
-        private Point _dragStart;
 
         public BaseForm()
         {
@@ -26,15 +24,11 @@ namespace RendaVan
             panelTitle.Name = "panelTitle";
             panelTitle.Controls.Add(buttonClose);
             panelTitle.Controls.Add(labelTitle);
-            panelTitle.MouseDown += Title_MouseDown;
-            panelTitle.MouseMove += Title_MouseMove;
             labelTitle.AutoSize = true;
             labelTitle.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
             labelTitle.ForeColor = Color.WhiteSmoke;
             labelTitle.Location = new Point(17, 17);
             labelTitle.Name = "labelTitle";
-            labelTitle.MouseDown += Title_MouseDown;
-            labelTitle.MouseMove += Title_MouseMove;
             buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             buttonClose.FlatAppearance.BorderSize = 0;
             buttonClose.FlatAppearance.MouseOverBackColor = Color.FromArgb(51, 122, 183);
@@ -63,21 +57,6 @@ namespace RendaVan
         {
             base.OnLayout(e);
             buttonClose.Location = new Point(panelTitle.Width - buttonClose.Width - 5, 5);
-        }
-
-        private void Title_MouseDown(object sender, MouseEventArgs e)
-        {
-            _dragStart = Cursor.Position;
-        }
-
-        private void Title_MouseMove(object sender, MouseEventArgs e)
-        {
-            if (e.Button == MouseButtons.Left)
-            {
-                Point cursor = Cursor.Position;
-                Location = new Point(Location.X + cursor.X - _dragStart.X, Location.Y + cursor.Y - _dragStart.Y);
-                _dragStart = cursor;
-            }
         }
     }
 }

@@ -23,8 +23,6 @@ namespace RendaVan
             // the enum's declared values.
             foreach (WelteDor.Config.ReaderType rt in Enum.GetValues(typeof(WelteDor.Config.ReaderType)))
             {
-                // A value named twice (an alias) is listed once.
-                if (comboBoxAccessReaderType1.Items.Contains(rt.ToString())) continue;
                 comboBoxAccessReaderType1.Items.Add(rt.ToString());
                 comboBoxAccessReaderType2.Items.Add(rt.ToString());
             }
@@ -118,10 +116,10 @@ namespace RendaVan
         private WelteDor.Config.ReaderType GetReaderType(CustomComboBox comboBox)
         {
             // Nothing is selected until a reader type is assigned, and that case reads as
-            // XX_UNKNOWN.
+            // None.
             if (comboBox.SelectedItem == null)
             {
-                return WelteDor.Config.ReaderType.XX_UNKNOWN;
+                return WelteDor.Config.ReaderType.None;
             }
             else
             {
@@ -140,7 +138,7 @@ namespace RendaVan
                 }
             }
             // A value with no matching item leaves nothing selected, so the getter then gives
-            // XX_UNKNOWN rather than the value that was set.
+            // None rather than the value that was set.
             comboBox.SelectedItem = null;
         }
 

@@ -7,7 +7,7 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 
-public enum Enrollment_type { Finger, Face, BothFingerAndFace }
+public enum Enrollment_type { BothFingerAndFace }
 
 public enum Biofinger_template_type { STANDARD }
 
@@ -29,7 +29,7 @@ public class Biofinger_enroll_operation_reply
 
 namespace AlleTroTFP.Services
 {
-    public enum enumFinger { Thumb, Index, Middle, Ring, Little }
+    public enum enumFinger { Index, Middle }
 
     public enum enumFaceAuthRule { STANDARD }
 

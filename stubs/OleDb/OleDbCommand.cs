@@ -108,20 +108,15 @@ namespace System.Data.OleDb
 
     public sealed class OleDbParameter
     {
-        internal string ParameterName { get; private set; }
-        internal OleDbType OleDbType { get; private set; }
         public object Value { get; set; }
 
         public OleDbParameter(string name, object value)
         {
-            ParameterName = name;
             Value = value;
         }
 
         public OleDbParameter(string name, OleDbType dataType)
         {
-            ParameterName = name;
-            OleDbType = dataType;
         }
     }
 

@@ -55,9 +55,8 @@ namespace System.Data.OleDb
 
             DataTable table = new DataTable(collectionName);
             table.Columns.Add("TABLE_NAME", typeof(string));
-            table.Columns.Add("TABLE_TYPE", typeof(string));
             foreach (object[] row in Query("SELECT name FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite_%'"))
-                table.Rows.Add(row[0], "TABLE");
+                table.Rows.Add(row[0]);
             return table;
         }
 
@@ -67,33 +66,30 @@ namespace System.Data.OleDb
             if (schema == OleDbSchemaGuid.Indexes)
             {
                 string tableName = Restriction(restrictions, 4);
-                table.Columns.Add("TABLE_NAME", typeof(string));
-                table.Columns.Add("INDEX_NAME", typeof(string));
                 table.Columns.Add("PRIMARY_KEY", typeof(bool));
                 table.Columns.Add("UNIQUE", typeof(bool));
                 table.Columns.Add("COLUMN_NAME", typeof(string));
                 // The primary key is reported as one unique index, as Jet does.
-                foreach (object[] column in Query(string.Format("PRAGMA table_info([{0}])", tableName)))
+                foreach (object[] column in Query("SELECT * FROM pragma_table_info(@v)", tableName))
                     if (Convert.ToInt64(column[5]) > 0)
-                        table.Rows.Add(tableName, "PrimaryKey", true, true, column[1]);
-                foreach (object[] index in Query(string.Format("PRAGMA index_list([{0}])", tableName)))
+                        table.Rows.Add(true, true, column[1]);
+                foreach (object[] index in Query("SELECT * FROM pragma_index_list(@v)", tableName))
                 {
                     if (Convert.ToString(index[3]) == "pk")
                         continue;
-                    foreach (object[] column in Query(string.Format("PRAGMA index_info([{0}])", index[1])))
-                        table.Rows.Add(tableName, index[1], false, Convert.ToInt64(index[2]) != 0, column[2]);
+                    foreach (object[] column in Query("SELECT * FROM pragma_index_info(@v)", index[1]))
+                        table.Rows.Add(false, Convert.ToInt64(index[2]) != 0, column[2]);
                 }
                 return table;
             }
             if (schema == OleDbSchemaGuid.Columns)
             {
                 string tableName = Restriction(restrictions, 2);
-                table.Columns.Add("TABLE_NAME", typeof(string));
                 table.Columns.Add("COLUMN_NAME", typeof(string));
                 table.Columns.Add("IS_NULLABLE", typeof(bool));
                 table.Columns.Add("DATA_TYPE", typeof(int));
                 table.Columns.Add("CHARACTER_MAXIMUM_LENGTH", typeof(long));
-                foreach (object[] column in Query(string.Format("PRAGMA table_info([{0}])", tableName)))
+                foreach (object[] column in Query("SELECT * FROM pragma_table_info(@v)", tableName))
                 {
                     string declared = Convert.ToString(column[2]).ToUpperInvariant();
                     int open = declared.IndexOf('(');
@@ -104,7 +100,7 @@ namespace System.Data.OleDb
                         length = open < 0 ? 255L : long.Parse(declared.Substring(open + 1).TrimEnd(')', ' '));
                     // Jet keys are always required.
                     bool nullable = Convert.ToInt64(column[3]) == 0 && Convert.ToInt64(column[5]) == 0;
-                    table.Rows.Add(tableName, column[1], nullable, (int)type, length);
+                    table.Rows.Add(column[1], nullable, (int)type, length);
                 }
                 return table;
             }
@@ -129,20 +125,24 @@ namespace System.Data.OleDb
         {
             if (restrictions == null || restrictions.Length <= index || restrictions[index] == null)
                 throw new ArgumentException("A table name restriction is required");
-            return restrictions[index].ToString().Replace("]", string.Empty);
+            return restrictions[index].ToString();
         }
 
-        private System.Collections.Generic.List<object[]> Query(string sql)
+        private System.Collections.Generic.List<object[]> Query(string sql, object value = null)
         {
             var rows = new System.Collections.Generic.List<object[]>();
             using (var command = new SqliteCommand(sql, Sqlite))
-            using (var reader = command.ExecuteReader())
             {
-                while (reader.Read())
+                if (value != null)
+                    command.Parameters.Add(new SqliteParameter("@v", value));
+                using (var reader = command.ExecuteReader())
                 {
-                    object[] row = new object[reader.FieldCount];
-                    reader.GetValues(row);
-                    rows.Add(row);
+                    while (reader.Read())
+                    {
+                        object[] row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
                 }
             }
             return rows;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using WelteDor.Config;
@@ -98,6 +99,20 @@ namespace JalbeNia.Tests
             int iAG;
             Assert.True(Table(new DbTableVisitors()).FindVisitorRecordIdAndAG_ByOTP(false, "ID8", "8765", out lVisitorRecordId, out iAG, out error), error);
             Assert.Equal(502, lVisitorRecordId);
+        }
+
+        [Fact]
+        public void WithoutStations_TodaysVisitor_GoesToTheAccessServerWithItsOTP()
+        {
+            _cloud.Post("/hosts", Host77);
+            _cloud.Post("/visitors", Visitor(501, "4321"));
+            Running site = Start();
+            // The access manager's job as its worker runs it past the licence check.
+            object manager = typeof(ThreadListener).GetField("_vS200_Access_No_VS100_Manager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(site.Listener);
+            manager.GetType().GetMethod("SendVisitors", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, new object[] { site.TaskMain.Config });
+            DbTableVisitorLogs_Search_Record record;
+            string error;
+            Assert.True(Table(new DbTableVisitorLogs()).GetVisitor(DateTime.Today, 501, out record, out error) && record.Sw3_CardRef > 0 && record.Sw3_SyncDt != null, error);
         }
 
         [Fact]

@@ -8,7 +8,6 @@ using System.Text;
 using System.Xml.Linq;
 using WelteDor;
 using WelteDor.Config;
-using WelteDor.Database;
 using Xunit;
 
 namespace JalbeNia.Tests
@@ -56,13 +55,9 @@ namespace JalbeNia.Tests
             CopyTree("/etc/mono", Path.Combine(cfg, "mono"));
             string key = Path.Combine(cfg, "mono", "registry", "LocalMachine", "software", "callarel_vistorscan");
             Directory.CreateDirectory(key);
-            // A VS200 site whose access runs on the access server without stations.
             Config config = Site.Config(port, _cloud.Url, Path.Combine(folder, "db"));
-            config.Feature.VSOption = VSOption.VS200;
             File.WriteAllText(Path.Combine(key, "values.xml"), "<values>\n<value name=\"Settings\"\ntype=\"bytearray\">" +
                 Convert.ToBase64String(Site.RegistryBlob(config)) + "</value>\n</values>\n");
-            _cloud.Post("/hosts", CloudTests.Host77);
-            _cloud.Post("/visitors", CloudTests.Visitor(501, "4321"));
 
             string dir = Path.GetDirectoryName(typeof(ServiceTests).Assembly.Location);
             ProcessStartInfo info = new ProcessStartInfo("mono-service", string.Format("--no-daemon -l:{0}/service.lock \"{1}\"", folder, Path.Combine(dir, "JalbeNia.exe")))
@@ -86,13 +81,6 @@ namespace JalbeNia.Tests
                     // The permanent hub comes up and the pipe reports the cloud link to the configuration program.
                     Assert.True(Site.WaitFor(() => AskPipe(Tools.String_ServiceRequest) == Tools.String_ServiceRequest + " True", 60));
                     Assert.Equal("1", (string)_cloud.State().Element("Sites"));
-
-                    // Today's visitor fetched from the cloud goes to the access server with its OTP.
-                    DbTableVisitorLogs visitorLogs = new DbTableVisitorLogs();
-                    visitorLogs.SetDbData(Path.Combine(folder, "db"), "Admin", string.Empty);
-                    DbTableVisitorLogs_Search_Record record = null;
-                    string error;
-                    Assert.True(Site.WaitFor(() => visitorLogs.GetVisitor(DateTime.Today, 501, out record, out error) && record.Sw3_CardRef > 0 && record.Sw3_SyncDt != null, 30));
                 }
                 finally
                 {

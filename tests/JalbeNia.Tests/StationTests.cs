@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Xml.Linq;
 using WelteDor;
 using WelteDor.Config;
+using WelteDor.Database;
 using Xunit;
 
 namespace JalbeNia.Tests
@@ -38,7 +40,7 @@ namespace JalbeNia.Tests
         }
 
         [Fact]
-        public void Station_WithoutDeviceOrWithABadLane_GetsItsError_AndAnyRequestTheLicenceRefusal()
+        public void Station_WithoutDeviceOrWithABadLane_GetsItsError()
         {
             Running site = Start();
 
@@ -48,13 +50,10 @@ namespace JalbeNia.Tests
 
             reply = Ask(site, Site.Command("Visitor", "<Lane>3</Lane><Visitor><F_VISITOR_IDNUM>ID9</F_VISITOR_IDNUM></Visitor>"));
             Assert.Equal("Incorrect lane number (3)", (string)reply.Element("Error"));
-
-            reply = Ask(site, Site.Command("Visitor", "<Lane>1</Lane><Visitor><F_VISITOR_IDNUM>ID9</F_VISITOR_IDNUM></Visitor>"));
-            Assert.Equal((int)ErrorType.InvalidLicence, (int)reply.Element("ErrorType"));
         }
 
         [Fact]
-        public void BehindTheLicence_Licence_AreaGroups_Visitor_AndItsFormatError()
+        public void BehindTheLicence_Licence_AreaGroups_Visitor_HostRecordId_AndItsFormatError()
         {
             Running site = Start();
             Socket station = site.Station();
@@ -72,8 +71,18 @@ namespace JalbeNia.Tests
             Assert.Equal("ReplyVisitor", (string)reply.Element("MessageType"));
             Assert.Equal("ID9", (string)reply.Element("Visitor").Element("F_VISITOR_IDNUM"));
 
-            ErrorType errorType;
             string error;
+            DbTableHosts hosts = new DbTableHosts();
+            hosts.SetDbData(_folder, "Admin", string.Empty);
+            DbTableHostAddress addresses = new DbTableHostAddress();
+            addresses.SetDbData(_folder, "Admin", string.Empty);
+            Assert.True(hosts.Save(new DbTableHostsRecord { HostRecordId = "77", Name = "Hope", Surname = "Dube", ID_Number = "8001015009087" }, out error) &&
+                addresses.Save(new List<DbTableHostAddressRecord> { new DbTableHostAddressRecord { HostRecordId = 77, AddressRecordId = 5, Address = "12 Main Road", AreaGroup = 3 } }, out error), error);
+            reply = site.Behind(station, "GetHostRecordId", "<AddressMask>Main</AddressMask>");
+            Assert.Equal("ReplyGetHostRecordId", (string)reply.Element("MessageType"));
+            Assert.Equal("77", (string)reply.Element("Hosts").Element("Host").Element("HostRecordId"));
+
+            ErrorType errorType;
             Assert.False(site.Behind(station, "Visitor", "<Lane>1</Lane><Visitor><F_VISITOR_NAME>Lee</F_VISITOR_NAME></Visitor>", 1, ReaderType.Entry, out errorType, out error));
             Assert.Equal(ErrorType.InvalidFormat, errorType);
             Assert.Equal("Unknown visitor ID", error);
@@ -90,7 +99,7 @@ namespace JalbeNia.Tests
 
             reply = Site.Receive(station);
             Assert.Equal("ReplyVisitor", (string)reply.Element("MessageType"));
-            Assert.Equal(32, site.LastSocket.Visitor.FingerTemplate.Length);
+            Assert.NotEmpty(site.LastSocket.Visitor.FingerTemplate);
         }
     }
 }

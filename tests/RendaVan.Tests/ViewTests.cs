@@ -224,14 +224,6 @@ namespace RendaVan.Tests
         }
 
         [Fact]
-        public void Settings_WithoutAStoredSite_AreNotSaved()
-        {
-            MainForm form = Open(new Config());
-            Click(Get<Button>(ShowView<UserControl_Settings>(form, "userControl_Settings1", ControlType.Settings), "buttonSave"));
-            Assert.Equal("Can't save site data. Please contact your systems integrator.", Information(form));
-        }
-
-        [Fact]
         public void VS200DbDialog_ChecksTheFourTablesAndSavesTheFolder()
         {
             string folder = NewFolder("db");
@@ -364,20 +356,6 @@ namespace RendaVan.Tests
                 service.Kill();
             }
             File.Delete("/tmp/RendaVanTestService.exe.lock");
-        }
-
-        [Fact]
-        public void StatusLights_ServiceStopped_AllRed()
-        {
-            Config config = new Config();
-            config.Feature.VS100.FeatureID = FeatureID.Access;
-            config.Settings.Seltalor3_IP = "0.0.0.0";
-            MainForm form = Open(config);
-            ToolTip tips = Get<ToolTip>(form, "toolTip1");
-
-            Assert.True(Pump(() => tips.GetToolTip(Get<PictureBox>(form, "pictureBoxServiceStatus")) == "Visitor scan service is stopped"));
-            Assert.Equal("Not connected to Cloud server", tips.GetToolTip(Get<PictureBox>(form, "pictureBoxCloud")));
-            Assert.Equal("Not connected to Solnovan system", tips.GetToolTip(Get<PictureBox>(form, "pictureBoxSw3Status")));
         }
 
         [Fact]

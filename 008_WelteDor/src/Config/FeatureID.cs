@@ -10,6 +10,9 @@ namespace WelteDor.Config
 		Paperless = 1,
 
 		Access = 2,
-		BioFeatureAndAccessControl = Access, Illuminated_keypad = Access
+
+		BioFeatureAndAccessControl = Access,
+
+		Illuminated_keypad = Access
 	};
 }

@@ -6,7 +6,6 @@ namespace WelteDor.Config
 	public enum ReaderType
 	{
 		None = 0,
-		XX_UNKNOWN = None,
 		Entry = 1,
 		Exit = 2
 	};

@@ -7,7 +7,8 @@ namespace WelteDor.Config
 	{
 		public LicenceResult LicenceResult { get; set; }
 		public string Error { get; set; }
-		public const LicenceResult SERVICE_LICENCE_ERROR = LicenceResult.Unknown, SERVICE_LICENCE_OK = LicenceResult.Success;
+		public const LicenceResult SERVICE_LICENCE_ERROR = LicenceResult.Unknown;
+		public const LicenceResult SERVICE_LICENCE_OK = LicenceResult.Success;
 
 		public ServiceResult()
 		{

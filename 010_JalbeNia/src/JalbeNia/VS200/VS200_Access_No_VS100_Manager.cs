@@ -47,7 +47,7 @@ namespace JalbeNia.VS200
             while (!_bStop)
             {
                 Config config = new Config();
-                if (new ConfigData().Load(config, new List<string>(), true) && config.IsVS200_Access && (!config.IsVS100 || config.IsVS200_KeyPadExit))
+                if (new ConfigData().Load(config, new List<string>(), true) && config.IsVS200_Access && (!config.IsVS100 || config.IsVS200_KeyPadExit) && config.IsValid())
                 {
                     SendVisitors(config);
                     ReadLogs(config);
