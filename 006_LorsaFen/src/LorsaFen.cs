@@ -33,8 +33,7 @@ namespace LorsaFen
         public bool COM_Connect(string strHost, int iPort, out int iError)
         {
             bool bCanContinue = false;
-            // Stays -125 only if the callback never reports an error code, which cannot happen
-            // once the loop exits normally.
+            // Stays -125 only if Connect throws before the callback reports an error code.
             int iLocalError = -125;
             iError = iLocalError;
 
@@ -63,10 +62,9 @@ namespace LorsaFen
             catch (Exception E)
             {
                 LogMessage = E.Message;
+                bCanContinue = true;
             }
       
-            // No timeout: if Connect throws before any callback runs, nothing sets bCanContinue
-            // and this loop spins forever.
             while (!bCanContinue)
             {
                 System.Threading.Thread.Sleep(10);
@@ -113,10 +111,9 @@ namespace LorsaFen
             {
                 LogMessage = E.Message;
                 _bConnected = false;
+                bCanContinue = true;
             }
 
-            // Same unbounded wait as in COM_Connect; a thrown Disconnect leaves bCanContinue
-            // false.
             while (!bCanContinue)
             {
                 System.Threading.Thread.Sleep(10);
@@ -169,6 +166,7 @@ namespace LorsaFen
             catch (Exception E)
             {
                 LogMessage = E.Message;
+                bCanContinue = true;
             }
 
             while (!bCanContinue)

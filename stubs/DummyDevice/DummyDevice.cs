@@ -1,7 +1,7 @@
 // Stand-in for the slap driver assembly "DummyDevice" that 005 MultiFingerAcquisition loads by name
 // (AssemblyName.ASSEMBLY_DUMMYDEVICE). A plain device: Enroll captures one slap of the four fingers of
-// the right hand, raising acquisition, image and progress events on the way, and returns the finger
-// images with a template made from each;
+// the right hand, a new pattern each time, raising acquisition, progress and one image event per finger
+// on the way, and returns the finger images with a template made from each;
 // CancelAcquisition ends a running Enroll with IED_ERR_CANCEL_ACQUISITION.
 using System;
 using System.Threading;
@@ -12,6 +12,7 @@ namespace DummyDevice
     public class DummyDevice : ISlapAcquisitionDevice
     {
         const int Width = 64, Height = 80, Resolution = 500, StepMilliseconds = 100;
+        static readonly Random Seeds = new Random();
 
         event ImageEventHandler imageEvent;
         event AcquisitionEventHandler acquisitionEvent;
@@ -26,6 +27,7 @@ namespace DummyDevice
         public ISlapEnrollmentResult Enroll()
         {
             cancelled = false;
+            var random = new Random(Seeds.Next());
             var positions = new[] { FingerPosition.RIGHT_INDEX, FingerPosition.RIGHT_MIDDLE, FingerPosition.RIGHT_RING, FingerPosition.RIGHT_LITTLE };
 
             Raise(Event(captureStarted: true));
@@ -36,10 +38,10 @@ namespace DummyDevice
             var templates = new IFingerTemplate[positions.Length];
             for (int i = 0; i < positions.Length; i++)
             {
-                images[i] = Capture(positions[i], i);
+                images[i] = Capture(positions[i], random);
                 templates[i] = new FingerTemplate { Id = (byte)positions[i], Buffer = Code(images[i].Data) };
+                imageEvent?.Invoke(new[] { images[i] }, 1);
             }
-            imageEvent?.Invoke(images, images.Length);
             Raise(Event(imageCaptured: true, preProcDone: true));
             Step(75);
             Raise(Event(codingMatchingDone: true, enrolmentAccepted: true));
@@ -88,13 +90,14 @@ namespace DummyDevice
             acquisitionEvent?.Invoke(e);
         }
 
-        // A Gray8 image of ridges whose spacing differs from finger to finger.
-        static FingerImage Capture(FingerPosition position, int slot)
+        // A Gray8 image of ridges at a random angle, spacing and offset.
+        static FingerImage Capture(FingerPosition position, Random random)
         {
             var data = new byte[Width * Height];
+            double angle = random.NextDouble() * Math.PI, spacing = 3.0 + 3 * random.NextDouble(), offset = random.NextDouble() * 2 * Math.PI;
             for (int y = 0; y < Height; y++)
                 for (int x = 0; x < Width; x++)
-                    data[y * Width + x] = (byte)(128 + 127 * Math.Sin((x + y * 0.5) / (3.0 + slot + (int)position)));
+                    data[y * Width + x] = (byte)(128 + 127 * Math.Sin((x * Math.Cos(angle) + y * Math.Sin(angle)) / spacing + offset));
             return new FingerImage { Data = data, Width = Width, Height = Height, Resolution = Resolution, FingerId = position, Finger_Status = FingerStatus.NORMAL };
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using FaceReader;
 using LorsaFen;
@@ -42,6 +43,23 @@ namespace LorsaFen.Tests
         {
             int iError;
             Assert.False(new CLorsaFen_Command().COM_Connect("127.0.0.1", reader.CommandPort + 1, out iError));
+        }
+
+        [Fact]
+        public void ConnectToPortZeroAndDisconnectFromStoppedReaderReturn()
+        {
+            CLorsaFen_Command cmd = new CLorsaFen_Command();
+            int iError = 0, quality;
+            byte[] template;
+            Task<bool> call = Task.Run(() => cmd.COM_Connect("127.0.0.1", 0, out iError));
+            Assert.True(call.Wait(5000) && !call.Result && iError == -125);
+            Assert.True(cmd.COM_Connect("127.0.0.1", reader.CommandPort, out iError));
+            reader.Dispose();
+            // The second enrollment finds the connection gone, and the reader library drops it.
+            for (int i = 0; i < 2; i++)
+                cmd.COM_Enroll(IntPtr.Zero, false, 5, null, out template, out quality, out iError);
+            call = Task.Run(() => cmd.COM_Disconnect(out iError));
+            Assert.True(call.Wait(5000) && call.Result);
         }
 
         [Fact]

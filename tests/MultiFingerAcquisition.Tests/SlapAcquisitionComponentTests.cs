@@ -14,7 +14,7 @@ namespace MultiFingerAcquisition.Tests
         readonly SlapAcquisitionComponent component = new SlapAcquisitionComponent();
         readonly ManualResetEvent captureStarted = new ManualResetEvent(false), terminated = new ManualResetEvent(false);
         readonly List<int> progress = new List<int>();
-        FingerImage[] shownImages;
+        readonly List<FingerPosition> shownFingers = new List<FingerPosition>();
         bool success;
 
         void OnTerminated(bool ok) { success = ok; terminated.Set(); }
@@ -24,7 +24,7 @@ namespace MultiFingerAcquisition.Tests
         void StartEnrollment()
         {
             var device = (ISlapAcquisitionDevice)typeof(SlapAcquisitionComponent).GetProperty("SlapEnrollmentDevice", Private).GetValue(component);
-            device.RegisterImageEvent((images, count) => shownImages = images);
+            device.RegisterImageEvent((images, count) => shownFingers.Add(images[0].FingerId));
             device.RegisterEnrollmentEvent(p => progress.Add(p));
             device.RegisterAcquisitionEvent(e => { if (e.CaptureStarted) captureStarted.Set(); });
             var terminatedEvent = typeof(SlapAcquisitionComponent).GetEvent("m_EnrollementTerminated", Private);
@@ -55,10 +55,15 @@ namespace MultiFingerAcquisition.Tests
 
             StartEnrollment();
             Assert.True(terminated.WaitOne(10000));
+            var first = component.SlapEnrollmentResult;
+            // One image event per finger, each drawn into its own slot.
+            Assert.Equal(new List<FingerPosition> { FingerPosition.RIGHT_INDEX, FingerPosition.RIGHT_MIDDLE, FingerPosition.RIGHT_RING, FingerPosition.RIGHT_LITTLE }, shownFingers);
+            terminated.Reset();
+            typeof(SlapAcquisitionComponent).GetMethod("StartEnrollLive", Private).Invoke(component, null);
+            Assert.True(terminated.WaitOne(10000));
 
             Assert.True(success);
-            Assert.NotNull(component.SlapEnrollmentResult);
-            Assert.NotNull(shownImages);
+            Assert.NotEqual(first.FingerTemplate[0].Buffer, component.SlapEnrollmentResult.FingerTemplate[0].Buffer);
             Assert.NotEmpty(progress);
         }
 

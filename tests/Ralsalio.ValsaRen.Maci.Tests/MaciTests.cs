@@ -10,7 +10,9 @@ namespace Ralsalio.ValsaRen.Maci.Tests
     // The terminal behind these tests is the in-memory stand-in of stubs/maci_dotnet_native.
     public class MaciTests : IDisposable
     {
-        readonly TcpConnectionParameters parameters = new TcpConnectionParameters("127.0.0.1", 11010);
+        // Each test has a terminal of its own: terminals on one address and port share their state.
+        static int port = 11010;
+        readonly TcpConnectionParameters parameters = new TcpConnectionParameters("127.0.0.1", (ushort)System.Threading.Interlocked.Increment(ref port));
         readonly Terminal terminal = new Terminal();
 
         public MaciTests() { terminal.Connect(parameters, ApplicationProtocol.PROTOCOL_MACI); }
@@ -47,6 +49,18 @@ namespace Ralsalio.ValsaRen.Maci.Tests
         }
 
         [Fact]
+        public void ASecondTerminalOnTheSameAddressSharesTheFirstOnesDatabases()
+        {
+            AddUser(NewDatabase(0), "1001", "Alice");
+            using (Terminal second = new Terminal())
+            {
+                second.Connect(new TcpConnectionParameters("localhost", parameters.GetPort()), ApplicationProtocol.PROTOCOL_MACI);
+                Assert.Equal("Alice", Text(second.CreateDatabaseProxy(0).FindRecord(0, 0, Bytes("1001")).GetUserDataField("name")));
+                Assert.Equal(terminal.GetSerialNumber(), second.GetSerialNumber());
+            }
+        }
+
+        [Fact]
         public void UserDatabaseAddsFindsAndRemovesUsers()
         {
             DatabaseProxy db = NewDatabase(0);
@@ -65,6 +79,11 @@ namespace Ralsalio.ValsaRen.Maci.Tests
 
             db.RemoveUsers(new StringVector(new[] { "1001" }));
             Assert.Equal(1u, db.GetUsedRecords());
+
+            using (RecordSet names = db.RetrieveAllPublicFields(1))
+                Assert.Equal("Bob", Text(names.GetRecord("1002").GetUserDataField("name")));
+            db.EraseDatabase();
+            Assert.Equal(0u, db.GetUsedRecords());
         }
 
         [Fact]
@@ -82,6 +101,10 @@ namespace Ralsalio.ValsaRen.Maci.Tests
             while (it.HasNext()) entries.Add(Assert.IsType<Ma5gTransactionLogEntry>(it.Next()));
             Assert.Equal(new[] { LogAction.LOG_ACTION_ADD_USER, LogAction.LOG_ACTION_USER_DELETED }, entries.Select(e => e.GetAction()).ToArray());
             Assert.All(entries, e => Assert.Equal("1002", e.GetUserId()));
+
+            LogProxy logs = terminal.CreateLogProxy();
+            logs.EraseLog();
+            Assert.False(logs.RetrieveLogs(new Criteria(), new StringVector()).Iterator().HasNext());
         }
 
         [Fact]
@@ -102,6 +125,30 @@ namespace Ralsalio.ValsaRen.Maci.Tests
             settings.SetDateTime("2030-05-06 07:08:09");
             config.UpdateLocalDateTimeSettings(settings);
             Assert.StartsWith("2030-05-06 07:08", config.RetrieveLocalDateTimeSettings().GetDateTime());
+
+            IpSettings ip = config.RetrieveIpSettings(IpChannel.ETHERNET, IpVersion.IP_V4);
+            ip.SetHostName("gate-1");
+            config.UpdateIpSettings(ip);
+            Assert.Equal("gate-1", config.RetrieveIpSettings(IpChannel.ETHERNET, IpVersion.IP_V4).GetHostName());
+            Assert.Equal("", config.RetrieveIpSettings(IpChannel.WIFI, IpVersion.IP_V4).GetHostName());
+        }
+
+        [Fact]
+        public void VectorsAndSettingsBuiltInCSharpReachTheTerminal()
+        {
+            StringVector names = new StringVector(new[] { "a", "b", "c" });
+            names.Insert(1, "x");
+            names.Reverse();
+            Assert.Equal(new[] { "c", "b", "x", "a" }, names.ToArray());
+            Assert.Equal(new[] { "b", "x" }, names.GetRange(1, 2).ToArray());
+            Assert.Equal(2, names.IndexOf("x"));
+            Assert.Throws<ArgumentOutOfRangeException>(() => names.RemoveRange(3, 2));
+
+            ConfigProxy config = terminal.CreateConfigProxy();
+            Assert.Equal(0, config.ScanWifiNetworks().Count);
+            config.UpdateWifiSettings(new WifiSettings("site", "", 2412, 70, WifiEncryptionType.WPA2_PSK, "pw", 0));
+            using (WifiSettingsVector found = config.ScanWifiNetworks())
+                Assert.Equal("site", found[0].GetSSID());
         }
 
         class Events : IEnrollmentEventHandler
@@ -131,6 +178,10 @@ namespace Ralsalio.ValsaRen.Maci.Tests
             Assert.NotEmpty(qualities);
             Assert.Equal(2, images);
             Assert.Equal(1u, db.GetUsedRecords());
+
+            VerificationResult verified = bio.Verify(db.FindRecord(0, 0, Bytes("2001")), 3000, ReturnMatchingScore.MATCHING_SCORE_ENABLED, 10);
+            Assert.Equal(BiometricStatus.BIO_SUCCESS, verified.GetStatus());
+            Assert.Equal(BiometricStatus.BIO_NO_HIT, bio.Verify(new Record("2002"), 3000, ReturnMatchingScore.MATCHING_SCORE_ENABLED, 10).GetStatus());
 
             IdentificationResult hit = bio.Identify(0, db.GetFormat(), 3000, ReturnMatchingScore.MATCHING_SCORE_ENABLED, 10);
             Assert.Equal(BiometricStatus.BIO_SUCCESS, hit.GetStatus());
@@ -189,6 +240,10 @@ namespace Ralsalio.ValsaRen.Maci.Tests
             Iso14443CardInformation info = Assert.IsType<Iso14443CardInformation>(encoder.RetrieveCardInformation());
             Assert.Equal(CardType.ISO14443_CARD, info.GetCardType());
             Assert.Equal(4, info.GetSerialNumber().Count);
+
+            encoder.EraseCard(write);
+            using (ByteVectorVector blocks = encoder.ReadCard(read).GetReadData())
+                Assert.All(blocks[0].ToArray(), b => Assert.Equal(0, b));
         }
 
         [Fact]
@@ -210,6 +265,12 @@ namespace Ralsalio.ValsaRen.Maci.Tests
 
             DatabaseException e = Assert.Throws<DatabaseException>(() => terminal.CreateDatabaseProxy(7).GetUsedRecords());
             Assert.Equal(StatusValue.TERMINAL_BASE_NOT_FOUND_ERROR, e.GetErrorCode());
+
+            DatabaseProxy full = terminal.CreateDatabaseProxy(1);
+            full.CreateDatabase(new DatabaseFormat(), 0);
+            e = Assert.Throws<DatabaseException>(() => terminal.CreateBioManager().Enroll(new Record("3001"), full.GetFormat(), BioDataFormat.PK_COMP, 0, 1, 1, 10));
+            Assert.Equal(StatusValue.TERMINAL_BASE_FULL_ERROR, e.GetErrorCode());
+            Assert.NotEqual(StatusValue.OPERATION_OK, Assert.Throws<InvalidEntryException>(() => new Record("1").GetUserDataField("none")).GetErrorCode());
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Text;
 using Microsoft.Win32;
 using WelteDor;
@@ -28,10 +29,10 @@ namespace Security.Tests
         }
 
         // The state a licensed site's loaded configuration is in.
-        static byte[] ActiveSiteBlob()
+        static byte[] ActiveSiteBlob(string site = "Site")
         {
             string xml = "<ConfigData><General><ProductKey>" + Key + "</ProductKey><Account_Active>True</Account_Active>" +
-                         "<Account_SiteName>Site</Account_SiteName></General>" +
+                         "<Account_SiteName>" + site + "</Account_SiteName></General>" +
                          "<Devices><Device><SerialNumber>SN1</SerialNumber></Device></Devices></ConfigData>";
             byte[] blob = Tools.Seltalor3_CompactDataWebService(false, Key, xml);
             Registry.LocalMachine.CreateSubKey(RegistryPath).SetValue("Settings", blob);
@@ -74,6 +75,22 @@ namespace Security.Tests
             Assert.True(loaded.Account.Active);
             Assert.Equal("Site", loaded.Account.SiteName);
             Assert.Equal(Key, loaded.Activation.ProductKey);
+        }
+
+        [Fact]
+        public void Load_SeesASaveMadeByAnotherProcess()
+        {
+            byte[] other = ActiveSiteBlob("Other");
+            ActiveSiteBlob();
+            Assert.Equal("Site", Loaded().Account.SiteName);
+            using (Process child = Process.Start(new ProcessStartInfo("csharp") { UseShellExecute = false, RedirectStandardInput = true }))
+            {
+                child.StandardInput.WriteLine("Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@\"" + RegistryPath +
+                    "\").SetValue(\"Settings\", Convert.FromBase64String(\"" + Convert.ToBase64String(other) + "\"));");
+                child.StandardInput.Close();
+                Assert.True(child.WaitForExit(60000));
+            }
+            Assert.Equal("Other", Loaded().Account.SiteName);
         }
 
         [Fact]

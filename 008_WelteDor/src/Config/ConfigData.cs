@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.Threading;
+using System.Reflection;
 using System.Collections.Generic;
 
 using Microsoft.Win32;
@@ -308,7 +309,16 @@ namespace WelteDor.Config
 			{
 				// CreateSubKey opens the key or creates it empty. On a fresh machine the value is
 				// then null and fails the byte check below.
-				registryData = Registry.LocalMachine.CreateSubKey(_registryKey).GetValue(_registrySettings);
+				RegistryKey key = Registry.LocalMachine.CreateSubKey(_registryKey);
+				// Mono keeps a key's values from the first read in a process: reload them so saves
+				// made by other processes are seen.
+				if (Type.GetType("Mono.Runtime") != null)
+				{
+					key.Flush();
+					object handle = typeof(RegistryKey).GetField("handle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(key);
+					handle.GetType().GetMethod("Load", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(handle, null);
+				}
+				registryData = key.GetValue(_registrySettings);
 			}
 			catch (Exception ex)
 			{
