@@ -160,6 +160,19 @@ static void v_reverse(obj *v) { v_reverse_range(v, 0, v->n); }
 static unsigned int v_capacity(obj *v) { return v->cap; }
 static void v_reserve(obj *v, unsigned int n) { if (n > (unsigned int)v->cap) { v->cap = n; v->it = realloc(v->it, n * sizeof(item)); } }
 static obj *v_sized(int capacity) { obj *v; if (capacity < 0) { arg_cbs[2]("The capacity is negative", "capacity"); return NULL; } v = mk(); v_reserve(v, capacity); return v; }
+static int remove_at(obj *set, int at) { if (at >= 0) drop(set, at); return at >= 0; }
+static int has_number(obj *v, long x) { int k; for (k = 0; k < v->n; k++) if (v->it[k].i == x) return 1; return 0; }
+/* lists of objects keyed by a number: store_all replaces the items of the same keys, pick copies and forget drops those of the given keys */
+static void store_all(obj *l, const char *key, obj *xs) {
+  int k;
+  for (k = 0; k < xs->n; k++) { item e = { 0, NULL, xs->it[k].o }; remove_at(l, find_i(l, key, geti(e.o, key))); put(l, l->n, e); }
+}
+static obj *pick(obj *l, const char *key, obj *ids) {
+  obj *found = mk(); int k, at;
+  for (k = 0; k < ids->n; k++) if ((at = find_i(l, key, ids->it[k].i)) >= 0) put(found, found->n, l->it[at]);
+  return found;
+}
+static void forget(obj *l, const char *key, obj *ids) { int k; for (k = 0; k < ids->n; k++) remove_at(l, find_i(l, key, ids->it[k].i)); }
 /* the item made from the element x goes in __VA_ARGS__ */
 #define VECTOR(V, T, GET, COPY, ...)                                                                                      \
   obj *CSharp_new_##V##__SWIG_0(void) { return mk(); }                                                                   \
@@ -230,7 +243,7 @@ static const char *descriptors[][2] = {
   { "BioSensorSensorInfo", "500 dpi" }, { "BioSensorSoftwareInfo", "1.0" }, { "BioSensorVersionInfo", "1.0" } };
 static obj *terminals;
 static pthread_mutex_t terminals_lock = PTHREAD_MUTEX_INITIALIZER;
-static obj *terminal_at(const char *ip, long port) {
+static obj *terminal_at(long port) {
   char name[96], serial[32]; unsigned long h = 5381; const char *c; obj *d; int at, k;
   snprintf(name, sizeof name, "127.0.0.1:%ld", port);
   pthread_mutex_lock(&terminals_lock);
@@ -254,7 +267,7 @@ void CSharp_Terminal_Connect(obj *t, obj *params, int protocol) {
     char msg[128]; snprintf(msg, sizeof msg, "No terminal answers at %s:%ld", ip, geti(params, "port"));
     fail("ConnectionFailedException", msg, 0); return;
   }
-  seto(t, "device", terminal_at(ip, geti(params, "port"))); seti(t, "protocol", protocol);
+  seto(t, "device", terminal_at(geti(params, "port"))); seti(t, "protocol", protocol);
 }
 
 /* the simulated terminal behind a connected Terminal or one of the proxies it creates */
@@ -567,16 +580,14 @@ ALIAS(CSharp_delete_EnrollmentResult, CSharp_delete_object)
 int CSharp_EnrollmentResult_GetStatus(obj *r) { return geti(r, "status"); }
 unsigned int CSharp_EnrollmentResult_GetUserDbIndex(obj *r) { return geti(r, "index"); }
 
+/* the finger on the sensor, scored against a template byte by byte */
+static long score(obj *finger, obj *tpl) { long s = 0; int j; for (j = 0; tpl && j < tpl->n && j < finger->n; j++) s += tpl->it[j].i == finger->it[j].i ? 250 : 0; return s; }
 obj *CSharp_BioManager_Identify(obj *bm, unsigned int db_id, obj *format, unsigned int threshold, int return_score, unsigned int timeout) {
-  obj *t = conn(bm), *db = database(bm, db_id), *finger, *result; int k, j, best = -1; long score, best_score = 0;
+  obj *t = conn(bm), *db = database(bm, db_id), *finger, *result; int k, best = -1; long s, best_score = 0;
   if (!t || !db) return NULL;
   result = mk(); finger = geto(t, "sensor");
   if (!finger) { seti(result, "status", BIO_TIMEOUT); return result; }
-  for (k = 0; k < db->n; k++) {
-    obj *tpl = geto(db->it[k].o, "template");
-    for (j = 0, score = 0; tpl && j < tpl->n && j < finger->n; j++) score += tpl->it[j].i == finger->it[j].i ? 250 : 0;
-    if (score > best_score) { best_score = score; best = k; }
-  }
+  for (k = 0; k < db->n; k++) if ((s = score(finger, geto(db->it[k].o, "template"))) > best_score) { best_score = s; best = k; }
   if (best >= 0 && best_score >= threshold) {
     seti(result, "status", BIO_SUCCESS); seti(result, "index", best); seto(result, "record", db->it[best].o);
     log_action(t, LOG_ACTION_USER_CONTROL_SUCCESSFUL, gets_(db->it[best].o, "id"), 1);
@@ -610,30 +621,9 @@ char *CSharp_AccessSchedule_GetScheduleName(obj *s) { return ret_str(gets_(s, "n
 void CSharp_WeekSchedule_SetDaySchedule(obj *s, int day, obj *ranges) { obj *c = dup(ranges); seto(s, days[day & 7], c); unref(c); }
 obj *CSharp_WeekSchedule_GetDaySchedule(obj *s, int day) { return geto(s, days[day & 7]) ? dup(geto(s, days[day & 7])) : mk(); }
 
-void CSharp_ScheduleManager_StoreAccessSchedule(obj *sm, obj *schedules) {
-  obj *t = conn(sm), *stored; int k, at;
-  if (!t) return;
-  stored = list(t, "schedules");
-  for (k = 0; k < schedules->n; k++) {
-    obj *c = dup(schedules->it[k].o);
-    if ((at = find_i(stored, "index", geti(c, "index"))) >= 0) drop(stored, at);
-    push(stored, 0, NULL, c); unref(c);
-  }
-}
-obj *CSharp_ScheduleManager_RetrieveAccessScheduleByIndex(obj *sm, obj *indexes) {
-  obj *t = conn(sm), *found; int k, at;
-  if (!t) return NULL;
-  found = mk();
-  for (k = 0; k < indexes->n; k++)
-    if ((at = find_i(list(t, "schedules"), "index", indexes->it[k].i)) >= 0) CSharp_AccessScheduleVector_Add(found, list(t, "schedules")->it[at].o);
-  return found;
-}
-void CSharp_ScheduleManager_DeleteAccessSchedule(obj *sm, obj *indexes) {
-  obj *t = conn(sm); int k, at;
-  if (!t) return;
-  for (k = 0; k < indexes->n; k++)
-    if ((at = find_i(list(t, "schedules"), "index", indexes->it[k].i)) >= 0) drop(list(t, "schedules"), at);
-}
+void CSharp_ScheduleManager_StoreAccessSchedule(obj *sm, obj *schedules) { obj *t = conn(sm); if (t) store_all(list(t, "schedules"), "index", schedules); }
+obj *CSharp_ScheduleManager_RetrieveAccessScheduleByIndex(obj *sm, obj *indexes) { obj *t = conn(sm); return t ? pick(list(t, "schedules"), "index", indexes) : NULL; }
+void CSharp_ScheduleManager_DeleteAccessSchedule(obj *sm, obj *indexes) { obj *t = conn(sm); if (t) forget(list(t, "schedules"), "index", indexes); }
 
 /* ---- keys: passwords start empty; Mifare keys unlock the sectors they are loaded for ---- */
 void CSharp_KeyManagementSystem_ChangePassword(obj *kms, unsigned int id, const char *old_value, const char *new_value) {
@@ -655,15 +645,7 @@ obj *CSharp_new_ContactlessMifareKey__SWIG_1(unsigned int sector, int algo, obj 
   return k;
 }
 ALIAS(CSharp_delete_ContactlessMifareKey, CSharp_delete_object)
-void CSharp_KeyManagementSystem_LoadMifareKeys(obj *kms, obj *keys) {
-  obj *t = conn(kms), *loaded; int k, at;
-  if (!t) return;
-  loaded = list(t, "mifare_keys");
-  for (k = 0; k < keys->n; k++) {
-    if ((at = find_i(loaded, "sector", geti(keys->it[k].o, "sector"))) >= 0) drop(loaded, at);
-    CSharp_ContactlessMifareKeyVector_Add(loaded, keys->it[k].o);
-  }
-}
+void CSharp_KeyManagementSystem_LoadMifareKeys(obj *kms, obj *keys) { obj *t = conn(kms); if (t) store_all(list(t, "mifare_keys"), "sector", keys); }
 
 /* ---- card encoder: a 1K Mifare card of 64 blocks of 16 bytes lies on the reader ---- */
 obj *CSharp_new_MifareProfile__SWIG_1(unsigned int start, unsigned int blocks, int policy, int cipher, int diversify) {
@@ -1102,7 +1084,6 @@ static int same(obj *a, obj *b) {
   return 1;
 }
 static int find_same(obj *set, obj *o) { int k; for (k = 0; k < set->n; k++) if (same(set->it[k].o, o)) return k; return -1; }
-static int remove_at(obj *set, int at) { if (at >= 0) drop(set, at); return at >= 0; }
 int CSharp_CardProfile_IsEqual(obj *a, obj *b) { return same(a, b); }
 ALIAS(CSharp_CardProfileSet_Clear, v_clear) ALIAS(CSharp_RecordSet_Clear, v_clear) ALIAS(CSharp_ParameterSet_Clear, v_clear) ALIAS(CSharp_CryptoObjectSet_Clear, v_clear)
 ALIAS(CSharp_RecordSet_Count, CSharp_CardProfileSet_Count) ALIAS(CSharp_ParameterSet_Count, CSharp_CardProfileSet_Count) ALIAS(CSharp_CryptoObjectSet_Count, CSharp_CardProfileSet_Count)
@@ -1246,23 +1227,10 @@ static obj *load_certificates(obj *t, const char *certificate, const char *ca, u
 obj *CSharp_Terminal_LoadSSLCertificates__SWIG_1(obj *t, const char *certificate, const char *ca, unsigned int profile) { return load_certificates(t, certificate, ca, profile); }
 obj *CSharp_Terminal_LoadSSLCertificates__SWIG_0(obj *t, const char *certificate, const char *ca) { return load_certificates(t, certificate, ca, 0); }
 /* job codes: categories by id */
-void CSharp_Terminal_AddJobcodeCategories(obj *t, obj *categories) {
-  obj *d = conn(t); int k;
-  if (!d) return;
-  for (k = 0; k < categories->n; k++) {
-    remove_at(list(d, "jobcodes"), find_i(list(d, "jobcodes"), "Id", geti(categories->it[k].o, "Id")));
-    CSharp_JobcodeCategoryVector_Add(list(d, "jobcodes"), categories->it[k].o);
-  }
-}
+void CSharp_Terminal_AddJobcodeCategories(obj *t, obj *categories) { if (conn(t)) store_all(list(conn(t), "jobcodes"), "Id", categories); }
 void CSharp_Terminal_EraseJobcodeCategories(obj *t) { if (conn(t)) v_clear(list(conn(t), "jobcodes")); }
 TERMINAL_LIST(RetrieveJobcodeCategoriesIndexes, "jobcodes")
-obj *CSharp_Terminal_RetrieveJobcodeCategories(obj *t, obj *ids) {
-  obj *d = conn(t), *found; int k, at;
-  if (!d) return NULL;
-  found = mk();
-  for (k = 0; k < ids->n; k++) if ((at = find_i(list(d, "jobcodes"), "Id", ids->it[k].i)) >= 0) CSharp_JobcodeCategoryVector_Add(found, list(d, "jobcodes")->it[at].o);
-  return found;
-}
+obj *CSharp_Terminal_RetrieveJobcodeCategories(obj *t, obj *ids) { return conn(t) ? pick(list(conn(t), "jobcodes"), "Id", ids) : NULL; }
 obj *CSharp_Terminal_RemoveJobcodeCategories(obj *t, obj *ids) {
   obj *d = conn(t), *result; int k; char id[16];
   if (!d) return NULL;
@@ -1275,12 +1243,9 @@ obj *CSharp_Terminal_RemoveJobcodeCategories(obj *t, obj *ids) {
 }
 /* a user is in a job code when the code is in a category and the user is in one of the terminal's databases */
 int CSharp_Terminal_CheckUserInJobcode(obj *t, const char *user, unsigned int code) {
-  obj *d = conn(t); int k, j, in_category = 0, in_database = 0;
+  obj *d = conn(t); int k, in_category = 0, in_database = 0;
   if (!d) return 0;
-  for (k = 0; k < list(d, "jobcodes")->n; k++) {
-    obj *codes = list(list(d, "jobcodes")->it[k].o, "Codes");
-    for (j = 0; j < codes->n; j++) in_category |= codes->it[j].i == code;
-  }
+  for (k = 0; k < list(d, "jobcodes")->n; k++) in_category |= has_number(list(list(d, "jobcodes")->it[k].o, "Codes"), code);
   for (k = 0; k < list(d, "databases")->n; k++) in_database |= find_s(list(d, "databases")->it[k].o, "id", user) >= 0;
   return in_category && in_database;
 }
@@ -1564,15 +1529,7 @@ obj *CSharp_ConfigProxy_RetrieveAuthorizedIpRanges(obj *cp, int version) {
   return found;
 }
 /* configuration events by their log action; an empty list asks for all */
-static int has_number(obj *v, long x) { int k; for (k = 0; k < v->n; k++) if (v->it[k].i == x) return 1; return 0; }
-void CSharp_ConfigProxy_UpdateConfigurationEvents(obj *cp, obj *events) {
-  obj *t = conn(cp); int k;
-  if (!t) return;
-  for (k = 0; k < events->n; k++) {
-    remove_at(list(t, "events"), find_i(list(t, "events"), "EventId", geti(events->it[k].o, "EventId")));
-    CSharp_ConfigurationEventVector_Add(list(t, "events"), events->it[k].o);
-  }
-}
+void CSharp_ConfigProxy_UpdateConfigurationEvents(obj *cp, obj *events) { if (conn(cp)) store_all(list(conn(cp), "events"), "EventId", events); }
 obj *CSharp_ConfigProxy_RetrieveConfigurationEvents(obj *cp, obj *actions) {
   obj *t = conn(cp), *found; int k;
   if (!t) return NULL;
@@ -1622,8 +1579,6 @@ obj *CSharp_ConfigProxy_RetrievePredefinedTimeZoneList(obj *cp) {
 BIO_SETTING(AcquireDuressFinger, int) BIO_SETTING(AcquisitionQualityThreshold, unsigned int) BIO_SETTING(BioPresenceDetectionMode, unsigned int)
 BIO_SETTING(BiometricCoder, int) BIO_SETTING(ExportFingerprintQuality, int) BIO_SETTING(FFDSecurityLevel, int) BIO_SETTING(FVPSecurityLevel, int)
 BIO_SETTING(FingerprintLatentDetection, int) BIO_SETTING(SecurityLevelCompatibility, int)
-/* the finger on the sensor, scored against a template byte by byte */
-static long score(obj *finger, obj *tpl) { long s = 0; int j; for (j = 0; tpl && j < tpl->n && j < finger->n; j++) s += tpl->it[j].i == finger->it[j].i ? 250 : 0; return s; }
 obj *CSharp_BioManager_Acquire(obj *bm, int format, unsigned int export_size, unsigned int count, int type, unsigned int timeout) {
   obj *t = conn(bm), *result, *finger, *r, *b;
   if (!t) return NULL;
@@ -1635,20 +1590,20 @@ obj *CSharp_BioManager_Acquire(obj *bm, int format, unsigned int export_size, un
   return result;
 }
 obj *CSharp_BioManager_Verify(obj *bm, obj *record, unsigned int threshold, int return_score, unsigned int timeout) {
-  obj *t = conn(bm), *result, *finger; long best; int k;
+  obj *t = conn(bm), *result, *finger; long best, s; int k, hit;
   if (!t) return NULL;
   result = mk(); finger = geto(t, "sensor");
   if (!finger) { seti(result, "status", BIO_TIMEOUT); return result; }
   best = score(finger, geto(record, "template"));
-  for (k = 0; k < list(record, "bio")->n; k++) if (score(finger, geto(list(record, "bio")->it[k].o, "Data")) > best) best = score(finger, geto(list(record, "bio")->it[k].o, "Data"));
-  seti(result, "status", best > 0 && best >= threshold ? BIO_SUCCESS : BIO_NO_HIT); seti(result, "score", return_score ? best : 0);
-  log_action(t, best > 0 && best >= threshold ? LOG_ACTION_USER_CONTROL_SUCCESSFUL : LOG_ACTION_BIOMETRIC_MISMATCH, gets_(record, "id"), best > 0 && best >= threshold);
+  for (k = 0; k < list(record, "bio")->n; k++) if ((s = score(finger, geto(list(record, "bio")->it[k].o, "Data"))) > best) best = s;
+  hit = best > 0 && best >= threshold;
+  seti(result, "status", hit ? BIO_SUCCESS : BIO_NO_HIT); seti(result, "score", return_score ? best : 0);
+  log_action(t, hit ? LOG_ACTION_USER_CONTROL_SUCCESSFUL : LOG_ACTION_BIOMETRIC_MISMATCH, gets_(record, "id"), hit);
   return result;
 }
 
 /* ---- keys and crypto objects ---- */
-#define LOAD_KEYS(N, KEY, ID) void CSharp_KeyManagementSystem_Load##N##Keys(obj *kms, obj *keys) { obj *t = conn(kms); int k; if (t) for (k = 0; k < keys->n; k++) { \
-    remove_at(list(t, KEY), find_i(list(t, KEY), ID, geti(keys->it[k].o, ID))); CSharp_RecordSet_Add(list(t, KEY), keys->it[k].o); } }
+#define LOAD_KEYS(N, KEY, ID) void CSharp_KeyManagementSystem_Load##N##Keys(obj *kms, obj *keys) { if (conn(kms)) store_all(list(conn(kms), KEY), ID, keys); }
 LOAD_KEYS(Desfire, "desfire_keys", "KeyId") LOAD_KEYS(Iclass, "iclass_keys", "PageIndex") LOAD_KEYS(L1, "l1_keys", "SectorIndex")
 LOAD_KEYS(Rsa, "rsa_keys", "Index") LOAD_KEYS(UsbScript, "usb_script_keys", "Index")
 static const char *contactless_keys[] = { "mifare_keys", "desfire_keys", "iclass_keys", "l1_keys" };
@@ -1692,21 +1647,9 @@ obj *CSharp_KeyManagementSystem_PerformCryptoOperation(obj *kms, int operation, 
 void CSharp_ScheduleManager_StoreDoorOpenSchedule(obj *sm, obj *s) { if (conn(sm)) set_copy(conn(sm), "door", s); }
 obj *CSharp_ScheduleManager_RetrieveDoorOpenSchedule(obj *sm) { return conn(sm) ? dup(list(conn(sm), "door")) : NULL; }
 void CSharp_ScheduleManager_DeleteDoorOpenSchedule(obj *sm) { if (conn(sm)) seto(conn(sm), "door", NULL); }
-void CSharp_ScheduleManager_StoreHolidaySchedule(obj *sm, obj *schedules) {
-  obj *t = conn(sm); int k;
-  if (t) for (k = 0; k < schedules->n; k++) {
-    remove_at(list(t, "holidays"), find_i(list(t, "holidays"), "ScheduleIndex", geti(schedules->it[k].o, "ScheduleIndex")));
-    CSharp_HolidayScheduleVector_Add(list(t, "holidays"), schedules->it[k].o);
-  }
-}
-obj *CSharp_ScheduleManager_RetrieveHolidayScheduleByIndex(obj *sm, obj *indexes) {
-  obj *t = conn(sm), *found; int k, at;
-  if (!t) return NULL;
-  found = mk();
-  for (k = 0; k < indexes->n; k++) if ((at = find_i(list(t, "holidays"), "ScheduleIndex", indexes->it[k].i)) >= 0) CSharp_HolidayScheduleVector_Add(found, list(t, "holidays")->it[at].o);
-  return found;
-}
-void CSharp_ScheduleManager_DeleteHolidaySchedule(obj *sm, obj *indexes) { obj *t = conn(sm); int k; if (t) for (k = 0; k < indexes->n; k++) remove_at(list(t, "holidays"), find_i(list(t, "holidays"), "ScheduleIndex", indexes->it[k].i)); }
+void CSharp_ScheduleManager_StoreHolidaySchedule(obj *sm, obj *schedules) { obj *t = conn(sm); if (t) store_all(list(t, "holidays"), "ScheduleIndex", schedules); }
+obj *CSharp_ScheduleManager_RetrieveHolidayScheduleByIndex(obj *sm, obj *indexes) { obj *t = conn(sm); return t ? pick(list(t, "holidays"), "ScheduleIndex", indexes) : NULL; }
+void CSharp_ScheduleManager_DeleteHolidaySchedule(obj *sm, obj *indexes) { obj *t = conn(sm); if (t) forget(list(t, "holidays"), "ScheduleIndex", indexes); }
 
 /* ---- card erasure, special cards, keypad ---- */
 void CSharp_Encoder_EraseCard(obj *enc, obj *set) {
