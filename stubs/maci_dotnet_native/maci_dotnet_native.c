@@ -28,7 +28,9 @@ enum { OPERATION_OK = 0, BAD_RECORD_FIELD_NAME_WARNING = 5, DB_FIELD_NAME_NOT_EX
        TERMINAL_LOG_FILE_IS_FULL_ERROR = 23, TERMINAL_SOM_KEY_DOES_NOT_EXIST_ERROR = 36, TERMINAL_SOM_FILE_DOES_NOT_EXIST_ERROR = 37, TERMINAL_SOM_KEY_NOT_FOUND_ERROR = 31,
        TERMINAL_SOM_ACCESS_DENIED_ERROR = 34, TERMINAL_INVALID_USER_ID_ERROR = 45,
        TERMINAL_USER_ALREADY_ENROLLED_ERROR = 49, TERMINAL_BASE_FULL_ERROR = 51,
-       TERMINAL_BASE_NOT_FOUND_ERROR = 52, TERMINAL_BASE_ALREADY_EXISTS_ERROR = 53 };
+       TERMINAL_BASE_NOT_FOUND_ERROR = 52, TERMINAL_BASE_ALREADY_EXISTS_ERROR = 53,
+       TERMINAL_OPERATION_TIMEOUT_ERROR = 47, TERMINAL_CMD_NOT_IMPLEMENTED_ERROR = 112,
+       TERMINAL_DISTANT_SESSION_REMAINS_CLOSED_ERROR = 114, TERMINAL_FILE_NOT_FOUND_ERROR = 115 };
 enum { LOG_ACTION_USER_CONTROL_SUCCESSFUL = 3, LOG_ACTION_BIOMETRIC_MISMATCH = 4,
        LOG_ACTION_ENROLLMENT_COMPLETED = 25, LOG_ACTION_USER_DELETED = 26, LOG_ACTION_CLS_CARD_ENCODED = 28,
        LOG_ACTION_SETTINGS_CHANGED = 30, LOG_ACTION_ADD_USER = 37 };
@@ -105,6 +107,7 @@ static obj *dup(obj *o) {
   for (k = 0; k < o->n; k++) { obj *e = dup(o->it[k].o); push(c, o->it[k].i, o->it[k].s, e); unref(e); }
   return c;
 }
+static void set_copy(obj *o, const char *key, obj *v) { obj *c = dup(v); seto(o, key, c); unref(c); }
 static int in_range(obj *v, int index) {
   if (index >= 0 && index < v->n) return 1;
   arg_cbs[2]("Index out of range", "index");
@@ -505,7 +508,7 @@ obj *CSharp_ConfigProxy_RetrieveParameterSet(obj *cp, obj *set) {
 obj *CSharp_ConfigProxy_RetrieveLocalDateTimeSettings(obj *cp) {
   obj *t = conn(cp), *s; char date[20];
   if (!t) return NULL;
-  s = mk(); now(t, date); sets(s, "datetime", date);
+  s = geto(t, "datetime_settings") ? dup(geto(t, "datetime_settings")) : mk(); now(t, date); sets(s, "datetime", date);
   return s;
 }
 void CSharp_ConfigProxy_UpdateLocalDateTimeSettings(obj *cp, obj *s) {
@@ -513,7 +516,7 @@ void CSharp_ConfigProxy_UpdateLocalDateTimeSettings(obj *cp, obj *s) {
   if (!t) return;
   memset(&tm, 0, sizeof tm);
   if (!strptime(gets_(s, "datetime"), "%Y-%m-%d %H:%M:%S", &tm)) { fail("MaciArgumentException", "Date and time must read YYYY-MM-DD hh:mm:ss", 0); return; }
-  seti(t, "clock", (long)(timegm(&tm) - time(NULL)));
+  seti(t, "clock", (long)(timegm(&tm) - time(NULL))); set_copy(t, "datetime_settings", s);
   log_action(t, LOG_ACTION_SETTINGS_CHANGED, "", 1);
 }
 ALIAS(CSharp_delete_DateTimeSettings, CSharp_delete_object)
@@ -739,19 +742,19 @@ void CSharp_UserInterface_UploadLanguageFile(obj *ui, obj *file) {
 char *CSharp_UserInterface_ReadLanguageName(obj *ui, unsigned int number) {
   obj *t = conn(ui);
   if (!t) return NULL;
-  if (number >= (unsigned int)list(t, "languages")->n) { fail("MaciFileNotFoundException", "No such language file", 0); return NULL; }
+  if (number >= (unsigned int)list(t, "languages")->n) { fail("MaciFileNotFoundException", "No such language file", TERMINAL_FILE_NOT_FOUND_ERROR); return NULL; }
   return ret_str(gets_(list(t, "languages")->it[number].o, "name"));
 }
 obj *CSharp_UserInterface_ReadLanguageFile(obj *ui, const char *name) {
   obj *t = conn(ui); int at;
   if (!t) return NULL;
-  if ((at = language(t, name)) < 0) { fail("MaciFileNotFoundException", "No such language file", 0); return NULL; }
+  if ((at = language(t, name)) < 0) { fail("MaciFileNotFoundException", "No such language file", TERMINAL_FILE_NOT_FOUND_ERROR); return NULL; }
   return dup(geto(list(t, "languages")->it[at].o, "file"));
 }
 void CSharp_UserInterface_EraseLanguageFile(obj *ui, const char *name) {
   obj *t = conn(ui); int at;
   if (!t) return;
-  if ((at = language(t, name)) < 0) { fail("MaciFileNotFoundException", "No such language file", 0); return; }
+  if ((at = language(t, name)) < 0) { fail("MaciFileNotFoundException", "No such language file", TERMINAL_FILE_NOT_FOUND_ERROR); return; }
   drop(list(t, "languages"), at);
 }
 
@@ -761,7 +764,6 @@ void CSharp_UserInterface_EraseLanguageFile(obj *ui, const char *name) {
 #define GETTER_S(C, N, KEY) char *CSharp_##C##_##N(obj *o) { return ret_str(gets_(o, KEY)); }
 #define SETTER_S(C, N, KEY) void CSharp_##C##_##N(obj *o, const char *v) { sets(o, KEY, v); }
 #define GETTER_O(C, N, KEY) obj *CSharp_##C##_##N(obj *o) { return dup(list(o, KEY)); }
-static void set_copy(obj *o, const char *key, obj *v) { obj *c = dup(v); seto(o, key, c); unref(c); }
 #define SETTER_O(C, N, KEY) void CSharp_##C##_##N(obj *o, obj *v) { set_copy(o, KEY, v); }
 #define PROP(C, N, T) GETTER(C, Get##N, T, #N) SETTER(C, Set##N, T, #N)
 #define PROP_S(C, N) GETTER_S(C, Get##N, #N) SETTER_S(C, Set##N, #N)
@@ -1177,10 +1179,10 @@ void CSharp_Terminal_Reboot(obj *t) { obj *d = conn(t); if (d) { seto(d, "sensor
 void CSharp_Terminal_OpenDistantSession(obj *t) { if (conn(t)) seti(t, "session", 1); }
 void CSharp_Terminal_CloseDistantSession(obj *t) {
   if (!conn(t)) return;
-  if (!geti(t, "session")) { fail("DistantSessionException", "No distant session is open", 0); return; }
+  if (!geti(t, "session")) { fail("DistantSessionException", "No distant session is open", TERMINAL_DISTANT_SESSION_REMAINS_CLOSED_ERROR); return; }
   seti(t, "session", 0);
 }
-obj *CSharp_Terminal_SendCommand(obj *t, obj *command) { if (conn(t)) fail("CommandNotImplementedException", "The simulated terminal takes no raw commands", 0); return NULL; }
+obj *CSharp_Terminal_SendCommand(obj *t, obj *command) { if (conn(t)) fail("CommandNotImplementedException", "The simulated terminal takes no raw commands", TERMINAL_CMD_NOT_IMPLEMENTED_ERROR); return NULL; }
 obj *CSharp_Terminal_SpecialRequest(obj *t, unsigned int id, obj *data) { return CSharp_Terminal_SendCommand(t, data); }
 /* files on the terminal's disk, by name */
 static int file_at(obj *d, obj *f) { return find_s(list(d, "files"), "Name", gets_(f, "Name")); }
@@ -1188,10 +1190,10 @@ void CSharp_Terminal_UploadFile(obj *t, obj *f) { obj *d = conn(t); if (d) { rem
 obj *CSharp_Terminal_DownloadFile(obj *t, obj *f) {
   obj *d = conn(t); int at;
   if (!d) return NULL;
-  if ((at = file_at(d, f)) < 0) { fail("MaciFileNotFoundException", "No such file on the terminal", 0); return NULL; }
+  if ((at = file_at(d, f)) < 0) { fail("MaciFileNotFoundException", "No such file on the terminal", TERMINAL_FILE_NOT_FOUND_ERROR); return NULL; }
   return dup(list(d, "files")->it[at].o);
 }
-void CSharp_Terminal_DeleteFile(obj *t, obj *f) { obj *d = conn(t); if (d && !remove_at(list(d, "files"), file_at(d, f))) fail("MaciFileNotFoundException", "No such file on the terminal", 0); }
+void CSharp_Terminal_DeleteFile(obj *t, obj *f) { obj *d = conn(t); if (d && !remove_at(list(d, "files"), file_at(d, f))) fail("MaciFileNotFoundException", "No such file on the terminal", TERMINAL_FILE_NOT_FOUND_ERROR); }
 obj *CSharp_Terminal_RetrieveAvailableFiles(obj *t, int type) {
   obj *d = conn(t), *found; int k;
   if (!d) return NULL;
@@ -1556,7 +1558,7 @@ static obj *registry_file(obj *cp, const char *name, int values) {
     snprintf(buf, sizeof buf, values ? "%s=%s\n" : "%s\n", gets_(p, "key"), gets_(p, "value"));
     for (j = 0; buf[j]; j++) push(out, (unsigned char)buf[j], NULL, NULL);
   }
-  if (!out->n) { unref(out); fail("MaciFileNotFoundException", "No such registry file", 0); return NULL; }
+  if (!out->n) { unref(out); fail("MaciFileNotFoundException", "No such registry file", TERMINAL_FILE_NOT_FOUND_ERROR); return NULL; }
   return out;
 }
 obj *CSharp_ConfigProxy_RetrieveRegistryFile(obj *cp, const char *name) { return registry_file(cp, name, 1); }
@@ -1669,7 +1671,7 @@ char *CSharp_UserInterface_ReadKey(obj *ui, const char *prompt, unsigned int tim
   obj *t = conn(ui), *keys; char *key;
   if (!t) return NULL;
   sets(t, "screen", prompt); keys = list(t, "keys");
-  if (!keys->n) { fail("OperationTimeoutException", "No key was pressed", 0); return NULL; }
+  if (!keys->n) { fail("OperationTimeoutException", "No key was pressed", TERMINAL_OPERATION_TIMEOUT_ERROR); return NULL; }
   key = ret_str(keys->it[0].s); drop(keys, 0);
   return key;
 }
