@@ -508,7 +508,7 @@ obj *CSharp_ConfigProxy_RetrieveParameterSet(obj *cp, obj *set) {
 obj *CSharp_ConfigProxy_RetrieveLocalDateTimeSettings(obj *cp) {
   obj *t = conn(cp), *s; char date[20];
   if (!t) return NULL;
-  s = geto(t, "datetime_settings") ? dup(geto(t, "datetime_settings")) : mk(); now(t, date); sets(s, "datetime", date);
+  s = dup(list(t, "datetime_settings")); now(t, date); sets(s, "datetime", date);
   return s;
 }
 void CSharp_ConfigProxy_UpdateLocalDateTimeSettings(obj *cp, obj *s) {
