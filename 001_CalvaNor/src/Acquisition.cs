@@ -97,11 +97,14 @@ namespace CalvaNor
             if (_image == null)
                 return false;
 
-            // Indexed 8-bit pixels take one byte per pixel, so exactly width*height bytes are
-            // copied from the image.
+            // Indexed 8-bit pixels take one byte per pixel, but bitmap rows are padded to Stride,
+            // so the image is copied one row of width bytes at a time.
             System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(_iImageWidth, _iImageHeight, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
             System.Drawing.Imaging.BitmapData bitmapData = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, _iImageWidth, _iImageHeight), System.Drawing.Imaging.ImageLockMode.ReadWrite, bitmap.PixelFormat);
-            Marshal.Copy(_image, 0, bitmapData.Scan0, _iImageWidth * _iImageHeight);
+            for (int y = 0; y < _iImageHeight; y++)
+            {
+                Marshal.Copy(_image, y * _iImageWidth, new IntPtr(bitmapData.Scan0.ToInt64() + (long)y * bitmapData.Stride), _iImageWidth);
+            }
             bitmap.UnlockBits(bitmapData);
 
             // Palette returns a copy, so the grey ramp only takes effect once it is assigned back.
