@@ -1182,7 +1182,17 @@ namespace AlleTro.RalsalioAcquisition
             catch (Exception ex)
             {
                 System.Diagnostics.Debug.WriteLine(ex.Message);
-                throw;
+                m_ExceptionIsThrown = true;
+                m_ErrorCode = ErrorCodes.RALSALIO_INTERNAL_ERROR;
+                m_ErrorMessage = ex.Message;
+                try
+                {
+                    EnrollTerminatedEvent(true, 0);
+                }
+                catch (Exception e)
+                {
+                    System.Diagnostics.Debug.WriteLine(e.Message);
+                }
             }
         }
 
@@ -1233,7 +1243,8 @@ namespace AlleTro.RalsalioAcquisition
             try
             {
                 // The slider value goes straight to the device without the 0 to 100 check in the
-                // LiveQualityThreshold setter, and m_LiveQualityThreshold is left unchanged.
+                // LiveQualityThreshold setter, and m_LiveQualityThreshold is updated to match.
+                m_LiveQualityThreshold = value;
                 m_EnrollmentDevice.SetLiveQualityThreshold(value);
             }
             catch (Exception e)
@@ -1393,10 +1404,11 @@ namespace AlleTro.RalsalioAcquisition
             }
 
             // If we will got error during the Enroll, we exit the method
-            if (enrollmentResult == null || enrollmentResult.Status != ErrorCodes.RALSALIO_OK)
+            if (enrollmentResult == null
+                || (enrollmentResult.Status != ErrorCodes.RALSALIO_OK && enrollmentResult.Status != ErrorCodes.RALSALIO_OK_LOW_QUALITY))
             {
-                // Any status other than RALSALIO_OK, or no result because RunEnroll threw, returns
-                // false with the outputs as Initialse left them.
+                // Any status other than RALSALIO_OK or RALSALIO_OK_LOW_QUALITY, or no result because
+                // RunEnroll threw, returns false with the outputs as Initialse left them.
                 System.GC.Collect();
                 System.GC.WaitForPendingFinalizers();
                 return false;
