@@ -374,7 +374,7 @@ namespace AlleTro.RalsalioAcquisition
             aTimer.Enabled = true;
         }
         /// <summary>
-        /// Marshal.Copy takes exactly width * height bytes as one run from the buffer, so the
+        /// Marshal.Copy takes width bytes per row from the buffer, width * height bytes in all, so the
         /// buffer must hold at least that many bytes. Resolution is not used.
         /// </summary>
         private Bitmap CreateGreyscaleBitmap(byte[] buffer, int width, int height, int resolution)
@@ -384,7 +384,10 @@ namespace AlleTro.RalsalioAcquisition
             System.Drawing.Imaging.BitmapData bmdata = bmp.LockBits(
                 new Rectangle(0, 0, width, height),
                 System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
-            System.Runtime.InteropServices.Marshal.Copy(buffer, 0, bmdata.Scan0, width * height);
+            for (int y = 0; y < height; ++y)
+            {
+                System.Runtime.InteropServices.Marshal.Copy(buffer, y * width, new IntPtr(bmdata.Scan0.ToInt64() + (long)y * bmdata.Stride), width);
+            }
             bmp.UnlockBits(bmdata);
 
             System.Drawing.Imaging.ColorPalette cp = bmp.Palette;
