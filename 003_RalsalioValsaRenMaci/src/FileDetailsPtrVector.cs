@@ -283,7 +283,7 @@ public class FileDetailsPtrVector : IDisposable, IEnumerable<FileDetails>, IEnum
   
   private FileDetails getitem(int index) {
     IntPtr cPtr = maci_dotnet_nativePINVOKE.FileDetailsPtrVector_getitem(swigCPtr, index);
-    FileDetails ret = (cPtr == IntPtr.Zero) ? null : new FileDetails(cPtr, true);
+    FileDetails ret = (cPtr == IntPtr.Zero) ? null : new FileDetails(cPtr, false);
     if (maci_dotnet_nativePINVOKE.SWIGPendingException.Pending) throw maci_dotnet_nativePINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
