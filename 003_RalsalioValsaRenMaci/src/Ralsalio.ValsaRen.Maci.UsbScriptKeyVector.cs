@@ -49,7 +49,7 @@ public class UsbScriptKeyVector : IDisposable, IEnumerable<UsbScriptKey>, System
     }
     set {
     // A capacity below the current element count is rejected before anything is reserved.
-    if ((uint)value < size())
+    if (value < 0 || (uint)value < size())
         throw new ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }
