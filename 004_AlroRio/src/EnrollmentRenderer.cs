@@ -99,6 +99,7 @@ namespace AlroRio
             this.lblInstructions.Text = this.Translation["LoadSettings"];
             this.lblInstructions.Visible = true;
             captureInProgress = true;//flag indicating a capture is in progress
+            this.AcquistionError = false;
             this.pgbCaptureProgress.Value = 0;
             this.pbxFacePreview.Image = Resource.Ralsalio3DFaceReader_transparent;
             this.UpdateUI();
@@ -226,7 +227,10 @@ namespace AlroRio
                 }));
             }
 
-            this.lblCaptureProgress.Text = this.Translation["CaptureProgress"] + ":";
+            this.Invoke(new Action(() =>
+            {
+                this.lblCaptureProgress.Text = this.Translation["CaptureProgress"] + ":";
+            }));
             // This runs after the state is set because the width ratio depends on
             // captureInProgress.
             this.ResizeFacePreviewImage();
@@ -316,10 +320,13 @@ namespace AlroRio
                 // hint empty.
                 if (templateResponse.PreviewImage != null)
                 {
-                    using (MemoryStream previewStream = new MemoryStream(templateResponse.PreviewImage))
+                    this.Invoke(new Action(() =>
                     {
-                        this.pbxFacePreview.Image = new Bitmap(previewStream);
-                    }
+                        using (MemoryStream previewStream = new MemoryStream(templateResponse.PreviewImage))
+                        {
+                            this.pbxFacePreview.Image = new Bitmap(previewStream);
+                        }
+                    }));
                 }
                 else
                 {
