@@ -31,9 +31,11 @@ namespace AlroRio
             offset += 80;
 
             // "Build 09/08/19 ;mcrFPC-$Rev: 5410"
-            this.FirmwareVersion = System.Text.Encoding.ASCII.GetString(buffer, offset, 13);
-            // Jumps to word 43, byte 172, whatever the firmware text holds. That text ends at byte
-            // 105.
+            int firmwareLength = 0;
+            while (firmwareLength < 43 * 4 - offset && buffer[offset + firmwareLength] != 0) firmwareLength++;
+            this.FirmwareVersion = System.Text.Encoding.ASCII.GetString(buffer, offset, firmwareLength);
+            // Jumps to word 43, byte 172, whatever the firmware text holds. That text ends at the
+            // first NUL or at byte 172.
             offset = 43 * 4;
 
             //Port - int
