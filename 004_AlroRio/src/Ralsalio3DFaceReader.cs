@@ -222,6 +222,10 @@ namespace AlroRio
             public DeviceConfigurationParameters Config { get; set; }
         }
 
+        private class UnlockedRequestState : RequestState
+        {
+        }
+
         /// <summary>
         /// Read state for one command socket: two buffers of equal length, one of them current, and
         /// the count of filled bytes. Replies are always parsed from index 0 of the current buffer,
@@ -471,7 +475,13 @@ namespace AlroRio
             ThreadPool.QueueUserWorkItem((o) =>
             {
                 Tuple<Action<RequestState>, RequestState, Action<TResponse>> p = o as Tuple<Action<RequestState>, RequestState, Action<TResponse>>;
-                try {p.Item1(p.Item2);}
+                // Commands on one connected device run one at a time, since they share its socket
+                // and read buffer. The log monitor uses its own socket, and Disconnect ends a
+                // running command by closing the socket, so neither is held back.
+                DeviceSocket deviceLock = null;
+                if (!(p.Item2 is UnlockedRequestState) && p.Item2.DeviceInfo != null)
+                    lock (connectedDevices) connectedDevices.TryGetValue(p.Item2.DeviceInfo.DeviceID, out deviceLock);
+                try { if (deviceLock == null) p.Item1(p.Item2); else lock (deviceLock) p.Item1(p.Item2); }
                 catch (Exception ex) {TResponse r = new TResponse {RequestID = p.Item2.RequestID, OperationComplete = true, Status = Response.StatusEnum.FailedUnhandledException, Exception = ex}; HandleResponse<TResponse>(r, p.Item3);}
             }, parameters);
         }
@@ -988,9 +998,10 @@ namespace AlroRio
 
                                 //  Forward response
                                 StartEnrollmentResponse capResp = responses.Count == 3 ? responses[0] as StartEnrollmentResponse : null;
-                                // Fewer than three replies, including an early error packet that
-                                // stops ReceiveResponse, are reported as FailedNoResponse, since a
-                                // null reply is passed on.
+                                // Fewer than three replies are reported as FailedNoResponse, since a
+                                // null reply is passed on, unless an early error packet stopped
+                                // ReceiveResponse; that packet is passed on and reported as
+                                // FailedError with its code.
                                 if (capResp != null)
                                 {
                                     StartEnrollmentResponse finalImageResponse = responses[1] as StartEnrollmentResponse, responseWithTemplate = responses[2] as StartEnrollmentResponse;
@@ -1017,7 +1028,7 @@ namespace AlroRio
                                 }
                                 else
                                 {
-                                    HandleRalsalioResponse<StartTemplateCaptureResponse>(Ralsalio3DRequestEnum.StartEnrollment, default(GetDeviceInformationResponse), state, responseHandler);
+                                    HandleRalsalioResponse<StartTemplateCaptureResponse>(Ralsalio3DRequestEnum.StartEnrollment, responses.LastOrDefault(x => x.ErrorPacket), state, responseHandler);
                                 }
                             }
                         }
@@ -1025,10 +1036,12 @@ namespace AlroRio
                         {
                             //  Stop the preview thread, as no capture will follow
                             ts.Cancel();
-                            HandleRalsalioResponse<StartTemplateCaptureResponse>(Ralsalio3DRequestEnum.StartEnrollment, null, state, responseHandler);
+                            HandleRalsalioResponse<StartTemplateCaptureResponse>(Ralsalio3DRequestEnum.StartEnrollment, responses.FirstOrDefault(x => x.ErrorPacket), state, responseHandler);
                         }
                     }
                 }
+                //  Stop the preview thread whichever way the capture ends
+                ts.Cancel();
             },
             //  State
             new StartTemplateCaptureRequestState
@@ -1547,7 +1560,7 @@ namespace AlroRio
                 HandleResponse<Response>(r, responseHandler);
             },
             //  State
-            new RequestState
+            new UnlockedRequestState
             {
                 DeviceInfo = deviceInfo,
                 RequestID = requestID
@@ -1701,7 +1714,10 @@ namespace AlroRio
                             while (state.DeviceInfo.RealtimeMonitorInProgress)
                             {
                                 //  Blocking method call. Will wait until log is available.
-                                bytesReceived += socket.Receive(dataBuffer, bytesReceived, dataBuffer.Length - bytesReceived, SocketFlags.None);
+                                int received = socket.Receive(dataBuffer, bytesReceived, dataBuffer.Length - bytesReceived, SocketFlags.None);
+                                // A count of 0 means the device closed the connection, which ends the monitor.
+                                if (received == 0) break;
+                                bytesReceived += received;
                                 if (bytesReceived == dataBuffer.Length)
                                 {
                                     UInt32 parsedAckResult = BitConverter.ToUInt32(dataBuffer, 0);
@@ -1744,7 +1760,7 @@ namespace AlroRio
                 }
             },
             //  State
-            new RequestState
+            new UnlockedRequestState
             {
                 RequestID = requestID,
                 DeviceInfo = deviceInfo
@@ -1828,10 +1844,14 @@ namespace AlroRio
             //  Check that requestID is valid
             AssertValidRequestID(requestID);
 
-            // Returns the first queued response with this RequestID, or null when none has arrived
+            // Returns and removes the first queued response with this RequestID, or null when none has arrived
             // yet or the match is not a TResponse.
             TResponse response = default(TResponse);
-            lock (responses) response = responses.FirstOrDefault(x => x.RequestID == requestID) as TResponse;
+            lock (responses)
+            {
+                response = responses.FirstOrDefault(x => x.RequestID == requestID) as TResponse;
+                if (response != null) responses.Remove(response);
+            }
             return response;
         }
     }
