@@ -84,8 +84,11 @@ namespace MultiFingerAcquisition
         /// <param name="NbrImage"></param>
         internal void OnImageEventHandler(FingerImage[] imageBuffer, int NbrImage)
         {
-            /* Draw latest image */
-            SetCaptureImage(imageBuffer[0].Data,imageBuffer[0].Width,imageBuffer[0].Height,imageBuffer[0].FingerId);
+            /* Draw every image received */
+            for (int i = 0; i < NbrImage; i++)
+            {
+                SetCaptureImage(imageBuffer[i].Data,imageBuffer[i].Width,imageBuffer[i].Height,imageBuffer[i].FingerId);
+            }
         }
 
         /// <summary>
