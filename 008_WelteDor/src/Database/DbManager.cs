@@ -116,7 +116,8 @@ namespace WelteDor.Database
 
         /// <summary>
         /// Waits up to five times one second for the mutex. Returns false on a setup failure or
-        /// when all attempts time out; an exception in WaitOne just counts as a failed attempt.
+        /// when all attempts time out; an exception in WaitOne counts as a failed attempt, except
+        /// AbandonedMutexException, which means the mutex was acquired.
         /// </summary>
         private static bool LockDb(ref object lockObject, ref Mutex mutex, ref bool processOwned, string mutexName)
         {
@@ -124,19 +125,43 @@ namespace WelteDor.Database
             {
                 if (!InitialiseMutex(ref mutex, ref processOwned, mutexName) || mutex == null)
                     return false;
+            }
 
-                for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 5; i++)
+            {
+                Mutex current;
+                lock (lockObject)
                 {
-                    try
+                    if (mutex == null && !InitialiseMutex(ref mutex, ref processOwned, mutexName))
+                        return false;
+                    current = mutex;
+                }
+
+                bool acquired = false;
+                try
+                {
+                    // WaitOne throws AbandonedMutexException for an abandoned mutex after
+                    // acquiring it, so a lock left by a crashed process is still acquired.
+                    acquired = current.WaitOne(1000);
+                }
+                catch (AbandonedMutexException)
+                {
+                    acquired = true;
+                }
+                catch
+                {
+                }
+
+                if (acquired)
+                {
+                    // Ownership belongs to this thread, so a handle cleared meanwhile by another
+                    // thread is reopened to keep the later release possible.
+                    lock (lockObject)
                     {
-                        // WaitOne also returns true for an abandoned mutex, so a lock left by a
-                        // crashed process is still acquired.
-                        if (mutex.WaitOne(1000))
-                            return true;
+                        if (mutex == null)
+                            InitialiseMutex(ref mutex, ref processOwned, mutexName);
                     }
-                    catch
-                    {
-                    }
+                    return true;
                 }
             }
 
