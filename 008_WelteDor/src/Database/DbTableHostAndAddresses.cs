@@ -139,7 +139,7 @@ namespace WelteDor.Database
             // The address join is added only when an address mask is given. Otherwise the alias A
             // would be undefined.
             if (!string.IsNullOrWhiteSpace(addressMask))
-                sb.AppendLine(string.Format("INNER JOIN [{0}] AS A ON A.[HostRecordId] = H.[HostRecordId]", DbTable.TableHostAddress));
+                sb.AppendLine(string.Format("LEFT OUTER JOIN [{0}] AS A ON A.[HostRecordId] = H.[HostRecordId]", DbTable.TableHostAddress));
 
             // If all three masks are blank the brackets would be empty and the SQL invalid. The
             // public Search rejects that case before this point.
