@@ -193,8 +193,8 @@ namespace WelteDor.Database
                             DateTime? dt = Tools.ToDateTime(reader[8]);
                             DateTime? dtSync = Tools.ToDateTime(reader[9]);
 
-                            // This repeats the SQL filter in C#. Note that it accepts dt equal to
-                            // dtSync, whereas the SQL uses a strict greater-than.
+                            // This repeats the SQL filter in C#, using the same strict
+                            // greater-than between dt and dtSync.
                             bCanAdd = CanAddTo_Get(sId, dt, dtSync);
 
                             if (bCanAdd)
@@ -277,7 +277,7 @@ namespace WelteDor.Database
         }
 
         /// <summary>
-        /// Pending means a time is present and either it has never been synced or it is at or after
+        /// Pending means a time is present and either it has never been synced or it is after
         /// the sync time. For example, dt 10:05 with sync 10:00 is pending, and dt 10:05 with no
         /// sync is pending too.
         /// </summary>
@@ -286,7 +286,7 @@ namespace WelteDor.Database
             bool bRetVal = true;
 
             bRetVal &= (dt.HasValue);
-            bRetVal &= (!dtSync.HasValue || (dt.Value >= dtSync.Value));
+            bRetVal &= (!dtSync.HasValue || (dt.Value > dtSync.Value));
 
             return bRetVal;
         }
