@@ -579,8 +579,8 @@ namespace WelteDor.Database
         {
             // If only one of the strings is empty - return false
             if (string.IsNullOrWhiteSpace(str1) && !string.IsNullOrWhiteSpace(str2) || !string.IsNullOrWhiteSpace(str1) && string.IsNullOrWhiteSpace(str2)) return false;
-            str1 = str1.Trim();
-            str2 = str2.Trim();
+            str1 = (str1 ?? string.Empty).Trim();
+            str2 = (str2 ?? string.Empty).Trim();
             return str1.Equals(str2, StringComparison.OrdinalIgnoreCase);
         }
         #endregion CompareDepartureVsArrival
