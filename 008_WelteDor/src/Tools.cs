@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net;
 using System.Text;
 
@@ -469,9 +470,11 @@ namespace WelteDor
             strValue = strValue.Replace(" ", string.Empty);
             // Trimming leading zeros turns "0.5" into ".5", which decimal.TryParse still accepts.
             strValue = strValue.TrimStart('0');
+            string strOriginal = strValue;
 
             decimal decValue;
-            if (decimal.TryParse(strValue, out decValue) == true)
+            NumberStyles styles = NumberStyles.Number & ~NumberStyles.AllowThousands;
+            if (decimal.TryParse(strValue, styles, CultureInfo.CurrentCulture, out decValue) == true)
                 return decValue;
 
             // When the current culture rejects the text, the decimal separator is swapped once
@@ -481,7 +484,11 @@ namespace WelteDor
             else if( strValue.IndexOf(',') > -1 )
                 strValue = strValue.Replace(',', '.');
 
-            if (decimal.TryParse(strValue, out decValue) == true)
+            if (decimal.TryParse(strValue, styles, CultureInfo.CurrentCulture, out decValue) == true)
+                return decValue;
+
+            // Grouped text such as "1,234.5" under en-US is read by the culture's own rules.
+            if (decimal.TryParse(strOriginal, out decValue) == true)
                 return decValue;
 
             return 0;
