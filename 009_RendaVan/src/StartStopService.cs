@@ -233,7 +233,14 @@ namespace RendaVan
                         {
                             // Start and Stop return without waiting. The worker follows the
                             // pending state until it settles.
-                            controller.Start();
+                            if (controller.Status == ServiceControllerStatus.Paused)
+                            {
+                                controller.Continue();
+                            }
+                            else
+                            {
+                                controller.Start();
+                            }
                             labelStartStop.Text = "Starting service...";
                         }
                         else
@@ -247,6 +254,7 @@ namespace RendaVan
                 {
                     _bException = true;
                     NotifyParent(_status, true);
+                    buttonStartStop.Enabled = true;
                     return;
                 }
             }

@@ -69,6 +69,15 @@ namespace RendaVan
             }
         }
 
+        /// <summary>
+        /// Services run by mono-service are never paused here (Status never reports Paused).
+        /// </summary>
+        public void Continue()
+        {
+            if (_windows != null) { _windows.Continue(); return; }
+            throw new InvalidOperationException("The service is not paused");
+        }
+
         public void Start()
         {
             if (_windows != null) { _windows.Start(); return; }
