@@ -242,7 +242,7 @@ namespace RendaVan
             buttonDbPath.Enabled = true;
             textBoxUsername.ReadOnly = false;
             textBoxPassword.ReadOnly = false;
-            if (!_bHasErrors)
+            if (!_bHasErrors && e.Error == null)
             {
                 Global.Config.Settings.VS200_DbPath = _strVS200_DbPath;
                 Global.Config.Settings.VS200_DbUsername = _strVS200_DbUsername;
