@@ -33,6 +33,7 @@ namespace JalbeNia
         private int _iLaneNo;
         private ReaderType _readerType = ReaderType.None;
         private int _iExpectableReceiveSize;
+        private int _iReceivedSize;
         private int _iId;
         private readonly List<byte[]> _listSendMessage = new List<byte[]>();
         private MessageType CurrentMessageType { get; set; }
@@ -221,10 +222,11 @@ namespace JalbeNia
 
             if (_iExpectableReceiveSize == 0)
                 _iExpectableReceiveSize = 4;
-            _byteReceive = new byte[_iExpectableReceiveSize];
+            if (_iReceivedSize == 0)
+                _byteReceive = new byte[_iExpectableReceiveSize];
             try
             {
-                _socket.BeginReceive(_byteReceive, 0, _iExpectableReceiveSize, SocketFlags.None,
+                _socket.BeginReceive(_byteReceive, _iReceivedSize, _iExpectableReceiveSize - _iReceivedSize, SocketFlags.None,
                     ReadData, null);
             }
             catch (Exception e)
@@ -262,7 +264,8 @@ namespace JalbeNia
                 if (iBytesRead > 0)
                     ReceiveMessage(iBytesRead);
             }
-            _byteReceive = null;
+            if (_iReceivedSize == 0)
+                _byteReceive = null;
             _eventDone.Set();
         }
         
@@ -435,11 +438,16 @@ namespace JalbeNia
 
         private void ReceiveMessage(int ibytesRead)
         {
-            if (ibytesRead != _iExpectableReceiveSize)
+            _iReceivedSize += ibytesRead;
+            if (_iReceivedSize != _iExpectableReceiveSize)
             {
+                if (_iReceivedSize < _iExpectableReceiveSize)
+                    return;
+                _iReceivedSize = 0;
                 Disconnect();
                 return;
             }
+            _iReceivedSize = 0;
             if (_iExpectableReceiveSize == 4)
                 ReceivedMessageLength();
             else
