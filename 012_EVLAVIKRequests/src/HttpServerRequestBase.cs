@@ -233,8 +233,8 @@ namespace EVLAVIK.Requests
 
             // timeout
             int timeout = TimeoutSeconds;
-            // Timeouts above 120 s fall back to 10 s, so the clamped 300 s never applies here.
-            if (timeout < 1 || timeout > 2 * 60)
+            // Timeouts outside 1..300 s fall back to 10 s.
+            if (timeout < 1 || timeout > 5 * 60)
             {
                 timeout = 10;
             }
@@ -287,9 +287,10 @@ namespace EVLAVIK.Requests
                 if (!string.IsNullOrWhiteSpace(response))
                 {
                     serverResult.Clear();
-                    // Commas are turned into tabs only for this check; the raw reply is returned
-                    // and reparsed by tab alone.
-                    serverResult.FromResult(response.Replace(",", "\t"));
+                    // Commas are turned into tabs, and the reply is returned in that form so it
+                    // can be reparsed by tab alone.
+                    response = response.Replace(",", "\t");
+                    serverResult.FromResult(response);
                     // Returns on any code except 101, so errors end the wait as well as success.
                     if (serverResult.Return == 0 || serverResult.Return != 101)
                     {
