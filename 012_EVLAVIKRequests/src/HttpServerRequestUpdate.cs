@@ -68,7 +68,7 @@ namespace EVLAVIK.Requests
                     image.Save(ms, ImageFormat.Jpeg);
                     // GetBuffer returns the whole internal buffer, which can be longer than the
                     // written image.
-                    img64 = Convert.ToBase64String(ms.GetBuffer());
+                    img64 = Convert.ToBase64String(ms.GetBuffer(), 0, (int)ms.Length);
                 }
                 catch (Exception ex)
                 {
