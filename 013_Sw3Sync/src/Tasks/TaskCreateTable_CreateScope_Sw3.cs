@@ -48,11 +48,11 @@ namespace Sw3_Sync.Tasks
                     scopeDesc = new DbSyncScopeDescription(ScopeName);
                     columns = new Collection<string>();
                     // The primary key is added first and always, whether or not it is checked. If
-                    // it is also a checked field, it appears twice in the list.
+                    // it is also a checked field, it is not added a second time.
                     columns.Add(_table.PrimaryKey);
                     foreach (Field field in _table.Fields)
                     {
-                        if (field.Checked)
+                        if (field.Checked && !string.Equals(field.RealName, _table.PrimaryKey, StringComparison.OrdinalIgnoreCase))
                         {
                             columns.Add(field.RealName);
                         }
