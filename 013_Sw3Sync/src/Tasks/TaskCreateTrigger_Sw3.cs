@@ -81,6 +81,7 @@ namespace Sw3_Sync.Tasks
                 sb.AppendLine("\tEND CATCH");
                 sb.AppendLine(String.Empty);
                 sb.AppendLine("\tSET NOCOUNT ON;");
+                sb.AppendLine("\tSET XACT_ABORT OFF;");
                 sb.AppendLine(String.Empty);
                 // The temp table is created through sp_executesql when missing and truncated when
                 // present, so each firing starts empty.
@@ -160,6 +161,7 @@ namespace Sw3_Sync.Tasks
                 sb.AppendLine("\tEND CATCH");
                 sb.AppendLine(String.Empty);
                 sb.AppendLine("\tSET NOCOUNT ON;");
+                sb.AppendLine("\tSET XACT_ABORT OFF;");
                 sb.AppendLine(String.Empty);
                 sb.AppendLine("\tDECLARE @temp_table TABLE");
                 sb.AppendLine("\t(");
@@ -262,9 +264,8 @@ namespace Sw3_Sync.Tasks
                     sb.AppendLine(String.Format("\t\t\tELSE IF (Upper(@ColumnName) = '{0}')", field.RealName));
                     sb.AppendLine("\t\t\tBEGIN");
 
-                    // Types other than varchar, datetime, long and varbinary get an empty branch
-                    // and add nothing to UPDATE or VALUES, leaving the INSERT column list one
-                    // longer than its values.
+                    // Types other than varchar, datetime, long and varbinary add nothing to UPDATE
+                    // or VALUES, and their column is taken back out of the INSERT column list.
                     if (field.FieldType.Equals("varchar", StringComparison.OrdinalIgnoreCase))
                     {
                         // Single quotes in text are doubled so the value stays one SQL string
@@ -290,6 +291,10 @@ namespace Sw3_Sync.Tasks
                         // form a binary literal.
                         sb.AppendLine("\t\t\t\tSET @SQL_Update = @SQL_Update + @ColumnName + '=0x' + CONVERT(varchar(max), @NewValue, 2) + ',';");
                         sb.AppendLine("\t\t\t\tSET @SQL_Values = @SQL_Values + '0x' + CONVERT(varchar(max), @NewValue, 2) + ',';");
+                    }
+                    else
+                    {
+                        sb.AppendLine("\t\t\t\tSET @SQL_Insert = LEFT(@SQL_Insert, LEN(@SQL_Insert) - LEN(@ColumnName) - 1);");
                     }
                     sb.AppendLine("\t\t\tEND");
                 }
