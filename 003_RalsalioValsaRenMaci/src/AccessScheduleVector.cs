@@ -23,7 +23,7 @@ public class AccessScheduleVector : IDisposable, IEnumerable<AccessSchedule>, IE
     }
     set {
       // Rejects a capacity below the current Count, e.g. 2 while holding 3 items.
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
         throw new ArgumentOutOfRangeException("Capacity");
       this.reserve((uint)(value));
     }

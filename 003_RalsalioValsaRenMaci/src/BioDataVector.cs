@@ -100,7 +100,7 @@ public class BioDataVector : IDisposable, IEnumerable<BioData>, global::System.C
     }
     set {
       // Capacity may not go below the current count; a value equal to it is allowed.
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
 	throw new ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }

@@ -16,7 +16,7 @@ public class ByteVector : IDisposable, System.Collections.Generic.IEnumerable<by
 		 set {
 		 // A capacity below the current Count is refused. For example, with Count 4, setting
 		 // Capacity to 3 throws.
-		 if ((uint)value < size()) {
+		 if (value < 0 || (uint)value < size()) {
 			 throw new ArgumentOutOfRangeException("Capacity");
 		 }
 		 reserve((uint)value);

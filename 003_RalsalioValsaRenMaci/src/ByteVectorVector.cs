@@ -29,7 +29,7 @@ public class ByteVectorVector : System.IDisposable, System.Collections.Generic.I
     set {
       // Values below the current Count are rejected, so this setter can only raise the capacity.
       // With Count 5, setting 3 throws and setting 8 reserves room for 8 elements.
-      if ((uint)value < size()) 
+      if (value < 0 || (uint)value < size()) 
         throw new ArgumentOutOfRangeException("Capacity");      
       reserve((uint)value);
     }

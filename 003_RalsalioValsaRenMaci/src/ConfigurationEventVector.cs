@@ -91,7 +91,7 @@ public
     set {
       // Capacity may only grow or stay the same. Shrinking below Count throws before any native
       // call.
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
         throw new System.ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }

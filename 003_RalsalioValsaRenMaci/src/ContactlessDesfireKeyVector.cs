@@ -58,7 +58,7 @@ public class ContactlessDesfireKeyVector : IDisposable, IEnumerable<ContactlessD
     // Capacity cannot be set below the current Count. With 5 elements, setting 3 throws, while 5
     // or more goes to reserve.
     set {
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
         throw new ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }

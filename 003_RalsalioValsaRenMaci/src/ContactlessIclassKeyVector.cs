@@ -29,7 +29,7 @@ public class ContactlessIclassKeyVector : System.IDisposable, System.Collections
     set {
       // A value smaller than the current Count throws, so capacity only grows here. Example: Count
       // 4, setting 2 throws, setting 10 reserves space for 10 keys.
-      if ((uint)value < size()) 
+      if (value < 0 || (uint)value < size()) 
         throw new ArgumentOutOfRangeException("Capacity");      
       reserve((uint)value);
     }

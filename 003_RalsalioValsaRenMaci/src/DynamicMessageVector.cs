@@ -24,7 +24,7 @@ public class DynamicMessageVector : IDisposable, IEnumerable<DynamicMessage>, IE
     }
     set {
       // Refuses a capacity under the current element count.
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
 	throw new ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }

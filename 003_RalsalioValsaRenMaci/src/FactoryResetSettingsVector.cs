@@ -98,7 +98,7 @@ public class FactoryResetSettingsVector : global::System.IDisposable, global::Sy
       } set {
         // A capacity below the current count is refused. The comparison is against the native
         // unsigned size.
-        if ((uint)value < size())
+        if (value < 0 || (uint)value < size())
           throw new ArgumentOutOfRangeException("Capacity");
         reserve((uint)value);
       }

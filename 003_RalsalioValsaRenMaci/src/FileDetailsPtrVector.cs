@@ -58,7 +58,7 @@ public class FileDetailsPtrVector : IDisposable, IEnumerable<FileDetails>, IEnum
     }
     set {
       // A capacity below the current element count is rejected, so reserving never drops elements.
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
         throw new ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }

@@ -72,7 +72,7 @@ public class IpRangeVector : IDisposable, IEnumerable<IpRange>, IEnumerable {
     }
     set {
       // Capacity cannot drop below Count. With 5 elements, setting it to 3 throws.
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
         throw new System.ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }

@@ -23,7 +23,7 @@ public class JobcodeCategoryVector : global::System.IDisposable, global::System.
       return (int)capacity();
     }
     set {
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
         throw new ArgumentOutOfRangeException("Capacity");
       reserve((uint)(value));
     }

@@ -352,7 +352,7 @@ namespace Ralsalio.ValsaRen.Maci {
             return (int)capacity();
              }
             set {
-            if ((uint)value < size())
+            if (value < 0 || (uint)value < size())
                throw new System.ArgumentOutOfRangeException("Capacity");
             this.reserve((uint)value);
             }

@@ -101,7 +101,7 @@ public class RsaKeyVector : global::System.IDisposable, global::System.Collectio
       } set {
         // The comparison is against the native unsigned size. A capacity below the current count
         // is refused.
-        if ((uint)value < size())
+        if (value < 0 || (uint)value < size())
           throw new ArgumentOutOfRangeException("Capacity");
         reserve((uint)value);
       }

@@ -28,7 +28,7 @@ namespace Ralsalio.ValsaRen.Maci
       }
       set {
         // Capacity may not be set below the number of stored elements.
-        if ((uint)value < this.size())
+        if (value < 0 || (uint)value < this.size())
           throw new ArgumentOutOfRangeException("Capacity");
         this.reserve((uint)value);
       }

@@ -25,7 +25,7 @@ public class TerminalPeripheralVector : IDisposable, IEnumerable<TerminalPeriphe
     }
     set {
       // A capacity below the current element count is refused, so reserving never drops elements.
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
 	throw new ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }

@@ -100,7 +100,7 @@ public class TimeRangeVector : IDisposable, IEnumerable<TimeRange>, global::Syst
     }
     set {
       // Capacity must be at least the current count; equal is accepted.
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
 	throw new ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }

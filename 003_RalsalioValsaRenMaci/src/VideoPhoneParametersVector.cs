@@ -62,7 +62,7 @@ public class VideoPhoneParametersVector : IDisposable, IEnumerable<VideoPhonePar
     set {
       // Capacity may grow or stay the same but never drop below Count; a smaller value throws
       // before reserve is reached.
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
         throw new ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }

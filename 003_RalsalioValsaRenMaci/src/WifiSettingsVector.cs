@@ -20,7 +20,7 @@ public class WifiSettingsVector : IDisposable, IEnumerable<WifiSettings>, IEnume
     set {
       // Refuses a capacity below the current element count, so setting Capacity never drops
       // elements. With 4 elements, Capacity = 3 throws.
-      if ((uint)value < size())
+      if (value < 0 || (uint)value < size())
         throw new ArgumentOutOfRangeException("Capacity");
       reserve((uint)value);
     }
