@@ -97,6 +97,11 @@ namespace JalbeNia.Tests
 
         public static void Send(Socket socket, string xml)
         {
+            socket.Send(Frame(xml));
+        }
+
+        public static byte[] Frame(string xml)
+        {
             byte[] packed = Tools.Seltalor3_CompactDataDevice(xml);
             byte[] frame = new byte[packed.Length + 4];
             frame[0] = (byte)(packed.Length >> 24);
@@ -104,7 +109,7 @@ namespace JalbeNia.Tests
             frame[2] = (byte)(packed.Length >> 8);
             frame[3] = (byte)packed.Length;
             Buffer.BlockCopy(packed, 0, frame, 4, packed.Length);
-            socket.Send(frame);
+            return frame;
         }
 
         public static XElement Receive(Socket socket, int timeoutMs = 20000)

@@ -50,6 +50,19 @@ namespace JalbeNia.Tests
 
             reply = Ask(site, Site.Command("Visitor", "<Lane>3</Lane><Visitor><F_VISITOR_IDNUM>ID9</F_VISITOR_IDNUM></Visitor>"));
             Assert.Equal("Incorrect lane number (3)", (string)reply.Element("Error"));
+
+            // A frame that arrives in pieces, its length split too, is read whole.
+            using (Socket station = Site.Connect(site.Port))
+            {
+                station.NoDelay = true;
+                byte[] frame = Site.Frame(Site.Command("RequestLicence", string.Empty, deviceSN: null));
+                foreach (int[] piece in new[] { new[] { 0, 2 }, new[] { 2, 4 }, new[] { 6, frame.Length - 6 } })
+                {
+                    station.Send(frame, piece[0], piece[1], SocketFlags.None);
+                    System.Threading.Thread.Sleep(300);
+                }
+                Assert.Equal("Unknown device serial number", (string)Site.Receive(station).Element("Error"));
+            }
         }
 
         [Fact]

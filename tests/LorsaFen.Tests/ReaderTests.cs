@@ -92,6 +92,24 @@ namespace LorsaFen.Tests
             Assert.Equal(4, Assert.Single(logs).UserID);
             Call<Ralsalio3DFaceReader.Response>(h => Ralsalio3DFaceReader.DeleteLogs(Guid.NewGuid(), device, 5, h));
             Assert.Empty(Call<Ralsalio3DFaceReader.GetLogsResponse>(h => Ralsalio3DFaceReader.GetLogs(Guid.NewGuid(), device, h)).Logs);
+
+            // Logs asked for during a capture wait for it, then hold its log.
+            Ralsalio3DFaceReader.StartTemplateCaptureResponse capture = null;
+            ManualResetEventSlim captured = new ManualResetEventSlim();
+            Ralsalio3DFaceReader.StartTemplateCapture(Guid.NewGuid(), device, 9, r => { if (r.OperationComplete) { capture = r; captured.Set(); } });
+            Thread.Sleep(300);
+            logs = Call<Ralsalio3DFaceReader.GetLogsResponse>(h => Ralsalio3DFaceReader.GetLogs(Guid.NewGuid(), device, h)).Logs;
+            Assert.True(captured.Wait(TimeSpan.FromSeconds(60)));
+            Assert.Equal(Ralsalio3DFaceReader.Response.StatusEnum.Success, capture.Status);
+            Assert.Equal(9, Assert.Single(logs).UserID);
+
+            // The monitor ends, and says so, when the reader closes its connection.
+            BlockingCollection<Ralsalio3DFaceReader.GetLogsResponse> ended = new BlockingCollection<Ralsalio3DFaceReader.GetLogsResponse>();
+            Ralsalio3DFaceReader.StartRealtimeLogMonitor(Guid.NewGuid(), device, ended.Add);
+            Thread.Sleep(500);
+            reader.Dispose();
+            Assert.True(ended.TryTake(out log, 5000));
+            Assert.True(log.OperationComplete);
         }
 
         [Fact]
@@ -109,6 +127,15 @@ namespace LorsaFen.Tests
             Assert.Equal(44, reader.Settings["MessageTimeout"]);
             Assert.Equal(Ralsalio3DFaceReader.Response.StatusEnum.Success, Call<Ralsalio3DFaceReader.Response>(h => Ralsalio3DFaceReader.Reboot(Guid.NewGuid(), device, h)).Status);
             Assert.Equal(Ralsalio3DFaceReader.Response.StatusEnum.Success, Call<Ralsalio3DFaceReader.Response>(h => Ralsalio3DFaceReader.Ping(Guid.NewGuid(), device, h)).Status);
+
+            // Without a handler the response is queued, and GetResponse hands it out once.
+            Guid ping = Guid.NewGuid();
+            Ralsalio3DFaceReader.Ping(ping, device, null);
+            Ralsalio3DFaceReader.Response response = null;
+            for (DateTime end = DateTime.Now.AddSeconds(10); response == null && DateTime.Now < end; Thread.Sleep(10))
+                response = Ralsalio3DFaceReader.GetResponse<Ralsalio3DFaceReader.Response>(ping);
+            Assert.Equal(Ralsalio3DFaceReader.Response.StatusEnum.Success, response.Status);
+            Assert.Null(Ralsalio3DFaceReader.GetResponse<Ralsalio3DFaceReader.Response>(ping));
         }
 
         [Fact]

@@ -375,6 +375,17 @@ namespace RendaVan.Tests
                 Assert.True(Pump(() => button.Enabled && button.Text == "Start service"));
                 Assert.Equal("Service is stopped", label.Text);
                 Assert.True(service.WaitForExit(5000));
+
+                // A start that fails, here as the service was started meanwhile, leaves the button
+                // usable to check the status again.
+                using (Process again = Process.Start("sleep", "60"))
+                {
+                    File.WriteAllText("/tmp/RendaVanTestService.exe.lock", again.Id + "\n");
+                    Click(button);
+                    Assert.True(button.Enabled);
+                    Assert.Equal("Check service status", button.Text);
+                    again.Kill();
+                }
             }
             File.Delete("/tmp/RendaVanTestService.exe.lock");
         }

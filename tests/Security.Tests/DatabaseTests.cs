@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using Mono.Data.Sqlite;
 using WelteDor.Database;
 using Xunit;
@@ -98,6 +99,28 @@ namespace Security.Tests
             Assert.True(lookup.GetHost(77, out DbTableHostAndAddresses_Search_Record host, out error), error);
             Assert.Equal(new[] { "12 Main Road", "Main Gate Annex" }, host.Addresses.ConvertAll(a => a.Address));
             Assert.False(lookup.GetHost(78, out host, out error));
+
+            // Any one match is enough, so a host without addresses is found by its name.
+            var lone = new DbTableHostsRecord { HostRecordId = "78", Name = "Bea", Surname = "Noaddress", Phone = "013", Email = "b@site", NickName = "B", ID_Number = "8002025009088" };
+            Assert.True(Table(new DbTableHosts()).Save(lone, out error), error);
+            found.Clear();
+            Assert.True(lookup.Search("Bea", null, "Main", out error), error);
+            Assert.Equal(new[] { "Host Name", "Bea Noaddress" }, found.ConvertAll(f => f.FullName));
+        }
+
+        [Fact]
+        public void MainDb_WaitingThread_GetsTheLockWhenTheHolderReleasesIt()
+        {
+            SaveHost();
+            bool innerResult = false;
+            string innerError = null, error;
+            var inner = new Thread(() => innerResult = Table(new DbTableHostAndAddresses()).Get(new List<DbTableHostAndAddresses_Record>(), "main", out innerError));
+            var outer = Table(new DbTableHostAndAddresses());
+            // The handler runs while Search holds the main lock.
+            outer.OnAddRecordToListView += r => { inner.Start(); Thread.Sleep(500); };
+            Assert.True(outer.Search(null, "nam", null, out error), error);
+            inner.Join();
+            Assert.True(innerResult, innerError);
         }
 
         [Fact]
@@ -137,6 +160,18 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void Departure_WithoutACar_MatchesAnArrivalWithoutOne()
+        {
+            NewVisitor();
+            var visitors = Table(new DbTableVisitors());
+            var walkIn = Scan("Ann");
+            walkIn.CarRegNumber = null;
+            walkIn.CarDescription = null;
+            Assert.True(visitors.UpdateVisitorData(false, 501, 0, walkIn));
+            Assert.True(visitors.CompareDepartureVsArrival(501, walkIn, out string error), error);
+        }
+
+        [Fact]
         public void VisitorLogs_ListPendingScans_AndJoinTheHostFromTheMainFile()
         {
             SaveHost();
@@ -164,6 +199,18 @@ namespace Security.Tests
             Assert.Equal("012", visitor.HostPhone);
             Assert.Equal("Blue", visitor.Arrival.CarDescription);
             Assert.Null(visitor.Departure.Dt);
+
+            // An arrival synced in the second it was scanned is not pending with the departure.
+            Assert.True(visitors.UpdateVisitorData(true, 501, 0, Scan("Ann")));
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(_folder, string.Format("CALLAREL_Visit_{0:yyyyMM}.mdb", DateTime.Today))))
+            {
+                connection.Open();
+                new SqliteCommand("UPDATE Visitors SET Arrival_SynchDt = Arrival_Dt", connection).ExecuteNonQuery();
+            }
+            pending.Clear();
+            Assert.True(logs.Get(DateTime.Today, pending, out error), error);
+            Assert.Null(Assert.Single(pending).Arrival);
+            Assert.Equal("ID9", pending[0].Departure.ID);
         }
 
         [Fact]

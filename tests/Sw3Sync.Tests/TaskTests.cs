@@ -118,7 +118,9 @@ namespace Sw3Sync.Tests
         [Fact]
         public void UpdateTriggers_OnlyReplacesTheTriggers()
         {
-            Assert.True(new TaskTable(Orders(triggers: true)).DoWork());
+            Table table = Orders(triggers: true);
+            table.Fields.Add(new Field { Checked = true, FieldID = "F_ORD_QTY", RealName = "F_ORD_QTY", FieldType = "int" });
+            Assert.True(new TaskTable(table).DoWork());
             List<Batch> batches = AssertBatches(
                 Sync + " DROP TRIGGER [tr_sc_orders_delete]",
                 Sync + " CREATE TRIGGER [dbo].[tr_sc_orders_delete]",
@@ -128,6 +130,8 @@ namespace Sw3Sync.Tests
                 Data + " CREATE TRIGGER [dbo].[tr_sc_orders_insert_update]");
             Assert.Equal(10, batches.Count);
             Assert.All(batches, b => Assert.Contains("TRIGGER", b.Text));
+            // the int column, which is not copied, leaves no empty block behind
+            Assert.DoesNotMatch(@"\bBEGIN\s+END\b", batches.Last().Text);
         }
 
         [Fact]
