@@ -279,8 +279,8 @@ namespace AlleTro.RalsalioAcquisition
             this.vpb.Invert = false;
             this.vpb.Location = new Point(564, 19);
             this.vpb.MainColor = System.Drawing.Color.Blue;
-            this.vpb.Maximum = ((uint)(100u));
-            this.vpb.Minimum = ((uint)(0u));
+            this.vpb.Maximum = 100u;
+            this.vpb.Minimum = 0u;
             this.vpb.Name = "vpb";
             this.vpb.Offset = 1;
             this.vpb.Orientation = ProgressBarDirection.Vertical;
@@ -289,10 +289,10 @@ namespace AlleTro.RalsalioAcquisition
             this.vpb.ShadowColor = System.Drawing.Color.White;
             this.vpb.ShadowOffset = 1;
             this.vpb.Size = new Size(33, 180);
-            this.vpb.Step = ((uint)(1u));
+            this.vpb.Step = 1u;
             this.vpb.Style = ProgressStyle.Solid;
             this.vpb.TabIndex = 0;
-            this.vpb.Value = ((uint)(0u));
+            this.vpb.Value = 0u;
 
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();

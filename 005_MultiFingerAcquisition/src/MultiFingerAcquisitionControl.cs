@@ -420,8 +420,7 @@ namespace MultiFingerAcquisition
             }
             // For example, 45 gives "45%". The bar's range is 0-100 in the XAML; a value outside
             // it is clamped on the bar but shown unchanged in the text.
-            string val = i_progress.ToString() + "%";
-            progressBarText.Text = val;
+            progressBarText.Text = i_progress.ToString() + "%";
             progressBar.Value = i_progress;
         }
 

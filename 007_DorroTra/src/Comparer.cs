@@ -23,7 +23,7 @@ namespace DorroTra
             int num = (int)templateFormat;
             if (!Enum.IsDefined(typeof(Sagem.RalsalioKit.TemplateFormat), num))
             {
-                throw new ArgumentNullException(string.Format("Unknow Sagem.RalsalioKit.TemplateFormat: {0}.", (object)(int)templateFormat));
+                throw new ArgumentNullException(string.Format("Unknow Sagem.RalsalioKit.TemplateFormat: {0}.", (int)templateFormat));
             }
             return (Sagem.RalsalioKit.TemplateFormat)num;
         }
