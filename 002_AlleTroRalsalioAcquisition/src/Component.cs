@@ -1054,12 +1054,12 @@ namespace AlleTro.RalsalioAcquisition
                         }
 
                         //Start of the code to accept low quality templates
-                        if (AcceptBadQualityEnrollment == true || RetryAcquisition == true || tmpStrategy != 0)
+                        if (AcceptBadQualityEnrollment == true || RetryAcquisition == true || tmpStrategy != AcquisitionModeStrategy.NONE)
                         {
                             // Any nonzero strategy offers Accept whatever the quality. With
                             // AcceptBadQualityEnrollment alone, a quality of 0 gets no Accept
                             // button.
-                            if ((tmpStrategy != 0) || ((AcceptBadQualityEnrollment == true) && (m_EnrollResult.TemplateQuality > 0)))
+                            if ((tmpStrategy != AcquisitionModeStrategy.NONE) || ((AcceptBadQualityEnrollment == true) && (m_EnrollResult.TemplateQuality > 0)))
                         {
                                 HDErrorDialog.Caption = _languageText.GetText(LanguageTextID.RETRY_ACQ_CAPTION, -9997);
                                 HDErrorDialog.Message = _languageText.GetText(LanguageTextID.RETRY_ACQ_MSG, m_EnrollResult.TemplateQuality);
