@@ -721,7 +721,7 @@ namespace AlleTro.RalsalioAcquisition
         /// <summary>
         /// Instantiates the enrollment device.
         /// </summary>
-        private void ThisBindEnrollmentDevice()
+        private void BindEnrollmentDevice()
         {
             DeviceLoader deviceLoader = new DeviceLoader();
             // The device type must be set before this call. A null device is turned into an
@@ -1282,7 +1282,7 @@ namespace AlleTro.RalsalioAcquisition
         /// <exception cref="InvalidDeviceIdentifierException">Exception Invalid Deice Identifier found</exception>
         private bool InitialiseDevice()
         {
-            ThisBindEnrollmentDevice();
+            BindEnrollmentDevice();
 
             if (m_EnrollmentDevice == null)
             {

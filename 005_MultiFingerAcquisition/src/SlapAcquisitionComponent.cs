@@ -153,10 +153,10 @@ namespace MultiFingerAcquisition
         public void BindEnrollmentDevice(DeviceType device)
         {
             //Load the device and create the instance of the device
-            DeviceLoader components = new DeviceLoader();
+            DeviceLoader deviceLoader = new DeviceLoader();
             // CreateDevice returns null only for NO_DEVICE. Load and instantiation failures arrive
             // as IEDException instead.
-            m_slapEnrollmentDevice = components.CreateDevice(device);
+            m_slapEnrollmentDevice = deviceLoader.CreateDevice(device);
 
             if (m_slapEnrollmentDevice == null)
             {
@@ -173,9 +173,9 @@ namespace MultiFingerAcquisition
         /// </summary>
         public DeviceType[] CheckAvailableComponents()
         {
-            DeviceLoader components = new DeviceLoader();
+            DeviceLoader deviceLoader = new DeviceLoader();
             // Missing drivers are left out of the result rather than reported as errors.
-            return components.SearchIEDComponents();
+            return deviceLoader.SearchIEDComponents();
         }
 
         /// <summary>

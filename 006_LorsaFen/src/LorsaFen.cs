@@ -291,7 +291,7 @@ namespace LorsaFen
             };
 
             string LogMessage = "";
-            DateTime now = DateTime.Now;
+            DateTime startTime = DateTime.Now;
             try
             {
                 Ralsalio3DFaceReader.StartTemplateCapture(_guid, _deviceInfo, iUserID, ar, extendedIDStr);
@@ -309,13 +309,13 @@ namespace LorsaFen
                 // If the clock moves backwards, the start time is reset so the elapsed span is
                 // never negative; e.g. start 10:00:30 and now 10:00:05 restarts counting from
                 // 10:00:05.
-                if(now > timeNow)
+                if(startTime > timeNow)
                 {
-                    now = timeNow;
+                    startTime = timeNow;
                 }
 
 
-                TimeSpan ts = timeNow - now;
+                TimeSpan ts = timeNow - startTime;
 
                 if(ts.TotalSeconds > 29)
                 {
