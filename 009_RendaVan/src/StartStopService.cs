@@ -52,7 +52,6 @@ namespace RendaVan
             _bException = false;
             System.Threading.Thread.Sleep(1000);
 
-            ServiceControllerStatus? status;
             while (!_bStopWorker)
             {
                 try
@@ -65,9 +64,9 @@ namespace RendaVan
                         // While polling, only the label and progress bar change. The buttons are
                         // set once, on completion.
                         NotifyParent(_status, false);
-                        if ((status = _status) == ServiceControllerStatus.Paused
-                            || status == ServiceControllerStatus.Running
-                            || status == ServiceControllerStatus.Stopped)
+                        if (_status == ServiceControllerStatus.Paused
+                            || _status == ServiceControllerStatus.Running
+                            || _status == ServiceControllerStatus.Stopped)
                         {
                             break;
                         }

@@ -186,7 +186,7 @@ namespace WelteDor.Database
 
             values.Clear();
             values = null;
-            return dt!=null && dt != null;
+            return dt != null;
         }
     }
 }

@@ -409,12 +409,12 @@ namespace WelteDor.Database
             {
                 // When only bExit is set, Departure_SynchDt must come first without a leading
                 // comma, which bSeparator tracks.
-                sb.AppendLine($"[{"Arrival_SynchDt"}]=?");
+                sb.AppendLine("[Arrival_SynchDt]=?");
                 bSeparator = true;
             }
             if (bExit)
             {
-                sb.AppendLine($"{(bSeparator ? "," : "")}[{"Departure_SynchDt"}]=?");
+                sb.AppendLine($"{(bSeparator ? "," : "")}[Departure_SynchDt]=?");
             }
             
             sb.AppendLine($"WHERE [VisitorRecordId]={lVisitorRecordId};");
