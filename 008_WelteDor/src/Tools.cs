@@ -646,7 +646,7 @@ namespace WelteDor
         public static ErrorType Seltalor3_GetEnrolmentData(int iSolnovanCardRangeReaderRef, string ip, int iSolnovanEnrolReaderRef, int iAppType, string IDNumber, ref int iCardRef, StringBuilder readerIP, ref int iReaderIPSize, ref int iReaderPort, StringBuilder enrolID, ref int iEnrolIDSize, ref bool bSave, ref string error)
         {
             error = string.Empty;
-            int iError = 0;
+            int iSave = 0;
             int iFunctionResult = 0;
 
             byte[] byteError = new byte[4098];
@@ -654,7 +654,7 @@ namespace WelteDor
 
             try
             {
-                iFunctionResult = WelteDor.Seltalor3.LibWrap.Seltalor3_GetEnrolmentData(iSolnovanCardRangeReaderRef, ActivationKey, ip, iSolnovanEnrolReaderRef, iAppType, IDNumber, ref iCardRef, readerIP, ref iReaderIPSize, ref iReaderPort, enrolID, ref iEnrolIDSize, ref iError, byteError, iErrorSize);
+                iFunctionResult = WelteDor.Seltalor3.LibWrap.Seltalor3_GetEnrolmentData(iSolnovanCardRangeReaderRef, ActivationKey, ip, iSolnovanEnrolReaderRef, iAppType, IDNumber, ref iCardRef, readerIP, ref iReaderIPSize, ref iReaderPort, enrolID, ref iEnrolIDSize, ref iSave, byteError, iErrorSize);
             }
             catch (Exception ex)
             {
@@ -663,7 +663,7 @@ namespace WelteDor
             }
 
             // The native flag is an int; only the value 1 counts as true.
-            bSave = (iError == 1 ? true : false);
+            bSave = (iSave == 1 ? true : false);
             error = ByteArrayToString(byteError);
             return ToErrorType(iFunctionResult);
         }
@@ -760,7 +760,7 @@ namespace WelteDor
         }
         #endregion
 
-        #region Removed udnes
+        #region VS200
 
         public static ErrorType Seltalor3_VS200_OTP_NewVisitor(int iSolnovanCardRangeReaderRef, string ip, int iAreaGroup, int iCancelledCardRef, string FirstName, string  Surname, string Phone, long OTP, long cloudVisitorId, DateTime dt, out int iCardRef)
         {
