@@ -725,47 +725,46 @@ namespace AlroRio
                             }
 
                             //  Search for JPEG header (if found, then an image is being received)
-                            Int32 eoiIndex = -1;
+                            Int32 jpegStartIndex = -1;
                             // The search skips the signature block. It skips 12 bytes when the
                             // block carries a status value, 8 when the status is 0, and none when
                             // the buffer does not start with the signature. The bound i + 10 <
                             // numBytesRecieved keeps all 11 compared bytes inside the received
-                            // data. eoiIndex ends up holding the index where the header match
-                            // starts.
-                            for (int i = responseSignature == RALSALIO_RESPONSE_SIGNATURE ? (status == 0 ? 8 : 12) : 0; eoiIndex == -1 && i + 10 < numBytesRecieved; i++)
+                            // data.
+                            for (int i = responseSignature == RALSALIO_RESPONSE_SIGNATURE ? (status == 0 ? 8 : 12) : 0; jpegStartIndex == -1 && i + 10 < numBytesRecieved; i++)
                             {
                                 if (dataBuffer[i + 0] == jpegHeaderBytes[0] && dataBuffer[i + 1] == jpegHeaderBytes[1] && dataBuffer[i + 2] == jpegHeaderBytes[2] && dataBuffer[i + 3] == jpegHeaderBytes[3] && dataBuffer[i + 4] == jpegHeaderBytes[4] && dataBuffer[i + 5] == jpegHeaderBytes[5] && dataBuffer[i + 6] == jpegHeaderBytes[6] && dataBuffer[i + 7] == jpegHeaderBytes[7] && dataBuffer[i + 8] == jpegHeaderBytes[8] && dataBuffer[i + 9] == jpegHeaderBytes[9] && dataBuffer[i + 10] == jpegHeaderBytes[10])
                                 {
-                                    eoiIndex = i;
+                                    jpegStartIndex = i;
                                     break;
                                 }
                             }
-                            if (eoiIndex != -1)
+                            if (jpegStartIndex != -1)
                             {
                                 //  Search for end of JPEG image (EOI block)
-                                int headerIndex = -1;
+                                int jpegEndIndex = -1;
                                 // The end is two bytes matching jpegEOIBytes[0] and [1]. They
                                 // count only if they are the last two bytes received, or if the
                                 // next four bytes match the rest of jpegEOIBytes; any other match
                                 // inside the image data is passed over. If no end is found yet,
                                 // the buffer is kept and searched again after the next receive.
-                                for (int i = eoiIndex + 11; headerIndex == -1 && i + 1 < numBytesRecieved; i++)
+                                for (int i = jpegStartIndex + 11; jpegEndIndex == -1 && i + 1 < numBytesRecieved; i++)
                                 {
                                     if (dataBuffer[i + 0] == jpegEOIBytes[0] && dataBuffer[i + 1] == jpegEOIBytes[1])
                                     {
                                         if (i + 2 == numBytesRecieved)
                                         {
-                                            headerIndex = i;
+                                            jpegEndIndex = i;
                                             break;
                                         }
                                         else if (i + 5 < numBytesRecieved && dataBuffer[i + 2] == jpegEOIBytes[2] && dataBuffer[i + 3] == jpegEOIBytes[3] && dataBuffer[i + 4] == jpegEOIBytes[4] && dataBuffer[i + 5] == jpegEOIBytes[5])
                                         {
-                                            headerIndex = i;
+                                            jpegEndIndex = i;
                                             break;
                                         }
                                     }
                                 }
-                                if (headerIndex != -1)
+                                if (jpegEndIndex != -1)
                                 {
                                     // The preview spans from the header to both end bytes
                                     // inclusive. With the header at 12 and the end at 1000, the
@@ -777,12 +776,12 @@ namespace AlroRio
                                         Status = Response.StatusEnum.InProgress,
                                         EnrollmentProgress = frameProgress,
                                         CaptureInstruction = (CaptureInstructionEnum)captureInstruction,
-                                        PreviewImage = new byte[headerIndex + 2 - eoiIndex]
+                                        PreviewImage = new byte[jpegEndIndex + 2 - jpegStartIndex]
                                     };
-                                    Array.Copy(dataBuffer, eoiIndex, r.PreviewImage, 0, r.PreviewImage.Length);
+                                    Array.Copy(dataBuffer, jpegStartIndex, r.PreviewImage, 0, r.PreviewImage.Length);
 
                                     //  Rotate dataBuffers
-                                    if (headerIndex + 1 != numBytesRecieved - 1)
+                                    if (jpegEndIndex + 1 != numBytesRecieved - 1)
                                     {
                                         // Bytes after the two end bytes belong to the next message
                                         // and are moved to the start of the other buffer, so the
@@ -792,7 +791,7 @@ namespace AlroRio
                                         // end bytes are the last thing received, the count is
                                         // simply reset to 0.
                                         byte[] newBuffer = dataBuffer == dataBuffer1 ? dataBuffer2 : dataBuffer1;
-                                        Array.Copy(dataBuffer, headerIndex + 2, newBuffer, 0, numBytesRecieved = numBytesRecieved - 1 - (headerIndex + 1));
+                                        Array.Copy(dataBuffer, jpegEndIndex + 2, newBuffer, 0, numBytesRecieved = numBytesRecieved - 1 - (jpegEndIndex + 1));
                                         dataBuffer = newBuffer;
                                     }
                                     else numBytesRecieved = 0;
