@@ -28,7 +28,7 @@ namespace AlroRio
 
                     //  Template1 finger	 U32	0x0010	 if -1 then erase all finger templates associated with user
 
-                    Array.Copy(BitConverter.GetBytes((int)-1), 0, data, 4 + (i * 8) + 4, 4);
+                    Array.Copy(BitConverter.GetBytes(-1), 0, data, 4 + (i * 8) + 4, 4);
                 }
             }
             // 0xFFFFFFFF if the list contains a list of user record ids, See Also userRecordIDList

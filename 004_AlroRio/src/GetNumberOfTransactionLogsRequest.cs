@@ -17,8 +17,7 @@ namespace AlroRio
             var requestSpecificData = new byte[4];
             if (ExcludeReadTransactions)
             {
-                var typeArray = BitConverter.GetBytes(1);
-                Array.Copy(typeArray, requestSpecificData, 4);
+                Array.Copy(BitConverter.GetBytes(1), requestSpecificData, 4);
             }
             return requestSpecificData;
         }

@@ -103,7 +103,7 @@ namespace AlroRio
                 {
                     for (int i = offset; i < offset + count; i++)
                     {
-                        sum += (int)buffer[i];
+                        sum += buffer[i];
                     }
                 }
             }

@@ -178,7 +178,7 @@ namespace AlroRio
                                 idx += data.Length;
                             }
 
-                            int checksum = Request.SumBytes(buffer, (int)(offset + 4), (int)(bytes - 8));
+                            int checksum = Request.SumBytes(buffer, offset + 4, bytes - 8);
                             idx += 4;
                             int checksum2c = BitConverter.ToInt32(buffer, idx);
                         }
@@ -234,7 +234,7 @@ namespace AlroRio
                             // Sums the bytes after the sync word up to the checksum word. The
                             // checksum word starts at bytes - 4, after a 4-byte word that follows
                             // the payload.
-                            int checksum = Request.SumBytes(buffer, (int)(startOfSearch + 4), (int)(bytes - 8));
+                            int checksum = Request.SumBytes(buffer, startOfSearch + 4, bytes - 8);
                             idx += 4;
                             int checksum2c = BitConverter.ToInt32(buffer, idx);
                             idx += 4;

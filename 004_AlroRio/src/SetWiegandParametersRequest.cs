@@ -33,9 +33,9 @@ namespace AlroRio
             if (this.InvertParityBitsOnFail) configOptions |= 0x00000008;
             Array.Copy(BitConverter.GetBytes((configOptions)), 0, data, 8, 4);
             // The two fail codes fill words 3 and 4, and the site code fills word 5.
-            Array.Copy(BitConverter.GetBytes((UInt32)this.OutputFailCode0), 0, data, 12, 4);
-            Array.Copy(BitConverter.GetBytes((UInt32)this.OutputFailCode1), 0, data, 16, 4);
-            Array.Copy(BitConverter.GetBytes((UInt32)this.SiteCode), 0, data, 20, 4);
+            Array.Copy(BitConverter.GetBytes(this.OutputFailCode0), 0, data, 12, 4);
+            Array.Copy(BitConverter.GetBytes(this.OutputFailCode1), 0, data, 16, 4);
+            Array.Copy(BitConverter.GetBytes(this.SiteCode), 0, data, 20, 4);
             // Both values are bytes, so only 0-255 can be sent. The defaults are 50 and 200.
             Array.Copy(BitConverter.GetBytes((UInt32)this.PulseWidth), 0, data, 24, 4);
             Array.Copy(BitConverter.GetBytes((UInt32)this.PulseInterval), 0, data, 28, 4);

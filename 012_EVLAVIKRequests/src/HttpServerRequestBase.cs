@@ -64,18 +64,13 @@ namespace EVLAVIK.Requests
 
         protected string GetURL(SolnovanType type)
         {
-            string url = string.Empty;
-
-            url = string.Format("{0}/solnovan_command?{1}={2}&{3}={4}",
+            return string.Format("{0}/solnovan_command?{1}={2}&{3}={4}",
                 URL,
                 Constants.SolnovanParameter_IP,
                 DeviceIP,
                 Constants.SolnovanParameter_Type,
                 type
                 );
-
-            return url;
-
         }
 
 
