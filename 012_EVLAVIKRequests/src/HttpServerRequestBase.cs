@@ -169,7 +169,7 @@ namespace EVLAVIK.Requests
             }
 
             // can't answer immediately
-            if (ret != 101 || packageId < 1)
+            if (ret != (int)SolnovanResult.InProgess || packageId < 1)
             {
                 if (Enum.IsDefined(typeof(SolnovanResult), ret))
                 {
@@ -287,7 +287,7 @@ namespace EVLAVIK.Requests
                     response = response.Replace(",", "\t");
                     serverResult.FromResult(response);
                     // Returns on any code except 101, so errors end the wait as well as success.
-                    if (serverResult.Return == 0 || serverResult.Return != 101)
+                    if (serverResult.Return == 0 || serverResult.Return != (int)SolnovanResult.InProgess)
                     {
                         return response;
                     }

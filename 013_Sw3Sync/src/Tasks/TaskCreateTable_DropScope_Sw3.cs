@@ -30,7 +30,7 @@ namespace Sw3_Sync.Tasks
 		public override bool DoWork()
 		{
 			SetupData.MainForm.UpdateCurrentTaskName(Name);
-			Thread.Sleep(100); 
+			Thread.Sleep(Thread_Sleep); 
 			
             string connectionString = SetupData.WizardData.GetConnectionString(SetupData.DB_SOLNOVAN_DATA);
 
@@ -67,7 +67,7 @@ namespace Sw3_Sync.Tasks
             if (result)
 			{
 				SetupData.MainForm.UpdateProgress();
-				Thread.Sleep(100); 
+				Thread.Sleep(Thread_Sleep); 
 			}
 			
 			return result;

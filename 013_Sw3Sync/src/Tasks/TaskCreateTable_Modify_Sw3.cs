@@ -43,14 +43,14 @@ namespace Sw3_Sync.Tasks
 	    public override bool DoWork()
 		{
 			SetupData.MainForm.UpdateCurrentTaskName(Name);
-			Thread.Sleep(100);
+			Thread.Sleep(Thread_Sleep);
 
             string connectionString = SetupData.WizardData.GetConnectionString(SetupData.DB_SOLNOVAN_DATA);
 
             if (!ExecuteCommand(connectionString, Command)) return false;
 			
             SetupData.MainForm.UpdateProgress();
-			Thread.Sleep(100);
+			Thread.Sleep(Thread_Sleep);
 			
 			return true;
 		}

@@ -371,7 +371,7 @@ namespace Sw3_Sync.Tasks {
         /// </summary>
         public override bool DoWork() {
             SetupData.MainForm.UpdateCurrentTaskName(Name);
-            Thread.Sleep(100);
+            Thread.Sleep(Thread_Sleep);
 
             string connectionString = SetupData.WizardData.GetConnectionString(SetupData.Sw3SyncDbName);
             // Each command drops and creates one trigger, and all three run against the sync
@@ -387,7 +387,7 @@ namespace Sw3_Sync.Tasks {
             // Progress moves forward only once all three triggers have been created.
             if (result) {
                 SetupData.MainForm.UpdateProgress();
-                Thread.Sleep(100);
+                Thread.Sleep(Thread_Sleep);
             }
 
             return result;
