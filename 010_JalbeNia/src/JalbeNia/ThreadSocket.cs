@@ -356,13 +356,13 @@ namespace JalbeNia
             }
             Visitor.CardRef = 0;
 
-            StringBuilder sbVisitorNumber = new StringBuilder(50);
-            int iVisitorNumberCapacity = sbVisitorNumber.Capacity;
-            StringBuilder sbErrorMessage = new StringBuilder(50);
-            int iErrorMessageCapacity = sbErrorMessage.Capacity;
+            StringBuilder sbReaderIP = new StringBuilder(50);
+            int iReaderIPCapacity = sbReaderIP.Capacity;
+            StringBuilder sbEnrolID = new StringBuilder(50);
+            int iEnrolIDCapacity = sbEnrolID.Capacity;
             int iVisitorRef = 0;
             bool bMustDelete = false;
-            int iControllerIP = 0;
+            int iReaderPort = 0;
             string sMessage = string.Empty;
             int iMinimumApplicationType = MinimumApplicationType;
             ErrorType errResult = Tools.Seltalor3_GetEnrolmentData(iCardReader,
@@ -371,11 +371,11 @@ namespace JalbeNia
                 iMinimumApplicationType,
                 Visitor.VisitorID,
                 ref iVisitorRef,
-                sbVisitorNumber,
-                ref iVisitorNumberCapacity,
-                ref iControllerIP,
-                sbErrorMessage,
-                ref iErrorMessageCapacity,
+                sbReaderIP,
+                ref iReaderIPCapacity,
+                ref iReaderPort,
+                sbEnrolID,
+                ref iEnrolIDCapacity,
                 ref bMustDelete,
                 ref sMessage);
             if (errResult != ErrorType.Success)
@@ -387,14 +387,14 @@ namespace JalbeNia
             }
 
             Visitor.CardRef = iVisitorRef;
-            string sIP = sbVisitorNumber.ToString(0, iVisitorNumberCapacity);
-            string sVisitorNumber = sbErrorMessage.ToString(0, iErrorMessageCapacity);
+            string sIP = sbReaderIP.ToString(0, iReaderIPCapacity);
+            string sVisitorNumber = sbEnrolID.ToString(0, iEnrolIDCapacity);
             IPAddress ipAddress;
-            if (!IPAddress.TryParse(sIP, out ipAddress) || iControllerIP < 1 || iControllerIP > 65534)
+            if (!IPAddress.TryParse(sIP, out ipAddress) || iReaderPort < 1 || iReaderPort > 65534)
                 return;
             Biofinger_enroll_operation_reply enrolReply = null;
             AlleTroTFP.Services.Service RalsalioService = new AlleTroTFP.Services.Service();
-            RalsalioService.SetConnectionData(ipAddress.ToString(), iControllerIP, 0);
+            RalsalioService.SetConnectionData(ipAddress.ToString(), iReaderPort, 0);
             sMessage = string.Empty;
             if (!RalsalioService.Connect(out sMessage))
             {
