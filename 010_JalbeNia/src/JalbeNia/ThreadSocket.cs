@@ -146,7 +146,7 @@ namespace JalbeNia
                     }
                     catch (Exception e)
                     {
-                        string sssss = e.Message;
+                        string s = e.Message;
                     }
                 }
                 CheckSocketConnection();
@@ -192,7 +192,7 @@ namespace JalbeNia
         
         private void Receive()
         {
-            bool bOK = false;
+            bool bKO = false;
             try
             {
                 if (_socket == null || !_socket.Connected || _socket.Available < 1)
@@ -202,10 +202,10 @@ namespace JalbeNia
             }
             catch (Exception e)
             {
-                bOK = true;
+                bKO = true;
                 string exeption = e.Message;
             }
-            if (bOK)
+            if (bKO)
             {
                 Disconnect();
                 return;
@@ -277,7 +277,7 @@ namespace JalbeNia
                 if (_listSendMessage.Count > 0)
                 {
                     byte_Data = new byte[_listSendMessage[0].Length];
-                    Buffer.BlockCopy(_listSendMessage[0], 0, byte_Data, 0, (int)byte_Data.Length);
+                    Buffer.BlockCopy(_listSendMessage[0], 0, byte_Data, 0, byte_Data.Length);
                 }
             }
             Send(byte_Data);
@@ -315,17 +315,17 @@ namespace JalbeNia
 
         private void SendData(IAsyncResult ar)
         {
-            bool bOK = false;
+            bool bKO = false;
             try
             {
                 _socket.EndSend(ar);
             }
             catch (Exception e)
             {
-                bOK = true;
+                bKO = true;
                 string s = e.Message;
             }
-            if (bOK)
+            if (bKO)
             {
                 Disconnect();
             }

@@ -269,10 +269,10 @@ namespace JalbeNia.VS200.Replies
                 tagError.Description = tagErrorDummy.Description;
             }
 
-            var bFinishedDummy = false;
-            signalR_Connection.DoConfirmVisitor(tagConfirmVisitor, tagError, out bFinishedDummy);
+            var bConfirmed = false;
+            signalR_Connection.DoConfirmVisitor(tagConfirmVisitor, tagError, out bConfirmed);
 
-            if(bFinishedDummy)
+            if(bConfirmed)
             {
                 var tagErrorCommit = new TagError(ErrorCode.Success, String.Empty);
 
