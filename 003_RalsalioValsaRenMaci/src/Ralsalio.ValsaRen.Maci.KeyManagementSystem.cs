@@ -108,8 +108,7 @@ public class KeyManagementSystem : IKeyManagementSystem, IDisposable {
   /// </summary>
   byte [] IKeyManagementSystem.PerformCryptoOperation( CryptographicOperationType op_type, CryptographicAlgorithm algo, uint terminal_key_id, byte [] data) {
     ByteVector _data = new ByteVector( data );
-    byte [] _ret = VectorTools.ToArray(this.PerformCryptoOperation(op_type, algo, terminal_key_id, _data));
-    return _ret;
+    return VectorTools.ToArray(this.PerformCryptoOperation(op_type, algo, terminal_key_id, _data));
   }
 
   void IKeyManagementSystem.ResetContactlessKeys( ContactlessKeysType [] keys_types) {

@@ -38,9 +38,9 @@ static class VectorTools
         object[] res = new object[vec.Count];
         for (int i = 0; i < vec.Count; i++)
         {
-            Byte[] book = new Byte[vecs[i].Count];
-            vecs[i].CopyTo(book);
-            res[i] = book;
+            Byte[] bytes = new Byte[vecs[i].Count];
+            vecs[i].CopyTo(bytes);
+            res[i] = bytes;
         }
         return res;
     }
