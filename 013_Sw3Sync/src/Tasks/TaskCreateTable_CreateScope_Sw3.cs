@@ -67,8 +67,8 @@ namespace Sw3_Sync.Tasks
                     {
                         serverProvision = null;
                         sConn_DataSoft.Close();
-                        SqlSyncScopeDeprovisioning sun = new SqlSyncScopeDeprovisioning(sConn_DataSoft);
-                        sun.DeprovisionScope(ScopeName);
+                        SqlSyncScopeDeprovisioning deprovisioning = new SqlSyncScopeDeprovisioning(sConn_DataSoft);
+                        deprovisioning.DeprovisionScope(ScopeName);
                         serverProvision = new SqlSyncScopeProvisioning(sConn_DataSoft, scopeDesc);
                     }
 

@@ -54,8 +54,8 @@ namespace Sw3_Sync.Tasks
                         {
                             serverProvision = null;
                             sConn_DataSoft_Sync.Close();
-                            SqlSyncScopeDeprovisioning sun = new SqlSyncScopeDeprovisioning(sConn_DataSoft_Sync);
-                            sun.DeprovisionScope(ScopeName);
+                            SqlSyncScopeDeprovisioning deprovisioning = new SqlSyncScopeDeprovisioning(sConn_DataSoft_Sync);
+                            deprovisioning.DeprovisionScope(ScopeName);
                             serverProvision = new SqlSyncScopeProvisioning(sConn_DataSoft_Sync, scopeDesc);
                         }
                         // Skip means provisioning does not create the base table in the sync
