@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
+using System.Threading;
 using Microsoft.Win32;
 using WelteDor;
 using WelteDor.Config;
@@ -113,6 +114,32 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void Lock_TakenByThreadsAtOnce_AndFromAHolderThatEnded_IsReleased()
+        {
+            ActiveSiteBlob();
+            bool allSaved = true;
+            var threads = new List<Thread>();
+            for (int i = 0; i < 4; i++)
+                threads.Add(new Thread(() => { for (int j = 0; j < 10; j++) if (!new ConfigData().SaveDevicesFromApp(new Config(), out string error)) allSaved = false; }));
+            threads.ForEach(t => t.Start());
+            threads.ForEach(t => t.Join());
+            Assert.True(allSaved);
+
+            using (var mutex = new Mutex(false, "{5FAF379C-A0F7-46C4-97F6-1F9124EF3E1F}"))
+            {
+                Thread holder = new Thread(() => mutex.WaitOne());
+                holder.Start();
+                holder.Join();
+                Loaded();
+                bool free = false;
+                Thread other = new Thread(() => { free = mutex.WaitOne(0); if (free) mutex.ReleaseMutex(); });
+                other.Start();
+                other.Join();
+                Assert.True(free);
+            }
+        }
+
+        [Fact]
         public void DamagedBlob_FailsToLoadAndToSaveWithTheirMessages()
         {
             byte[] blob = ActiveSiteBlob();
@@ -122,6 +149,7 @@ namespace Security.Tests
             var errors = new List<string>();
             Assert.False(new ConfigData().Load(new Config(), errors, true));
             Assert.Equal(new[] { "Can't load settings from registry", "Incorrect registry data" }, errors);
+            Assert.False(new ConfigData().Load(new Config(), null, true));
             Assert.False(new ConfigData().SaveDevicesFromApp(new Config(), out string error));
             Assert.Equal("Can't save site data. Please contact your systems integrator.", error);
         }

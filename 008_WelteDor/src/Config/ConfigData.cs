@@ -114,15 +114,22 @@ namespace WelteDor.Config
 
 		/// <summary>
 		/// Waits up to five times for one second each, about five seconds in all. Every successful
-		/// call must be paired with UnlockData.
+		/// call must be paired with UnlockData on the same thread.
 		/// </summary>
 		private static bool LockData(out string error)
 		{
 			error = "Can't save licence data. Unexpected security error.";
 
 			// The in-process lock keeps threads from replacing or disposing the static _mutex
-			// while another thread is using it.
-			lock (_lockMutex)
+			// while another thread is using it. A successful call keeps it until UnlockData, so
+			// another thread of this process waits for it here, up to five seconds.
+			if (!Monitor.TryEnter(_lockMutex, 5000))
+			{
+				return false;
+			}
+
+			bool bLocked = false;
+			try
 			{
 				if (!InitialiseMutex())
 				{
@@ -142,21 +149,40 @@ namespace WelteDor.Config
 						if (_mutex.WaitOne(1000))
 						{
 							error = string.Empty;
+							bLocked = true;
 							return true;
 						}
+					}
+					// WaitOne throws this for a mutex left by a process that ended while holding
+					// it, after acquiring it.
+					catch (AbandonedMutexException)
+					{
+						error = string.Empty;
+						bLocked = true;
+						return true;
 					}
 					catch (Exception)
 					{
 					}
 				}
 			}
+			finally
+			{
+				if (!bLocked)
+				{
+					Monitor.Exit(_lockMutex);
+				}
+			}
 
 			return false;
 		}
 
+		/// <summary>
+		/// Releases the mutex, then the in-process lock that LockData kept.
+		/// </summary>
 		private static void UnlockData()
 		{
-			lock (_lockMutex)
+			try
 			{
 				if (_mutex == null)
 				{
@@ -193,6 +219,10 @@ namespace WelteDor.Config
 				catch (Exception)
 				{
 				}
+			}
+			finally
+			{
+				Monitor.Exit(_lockMutex);
 			}
 		}
 
@@ -286,11 +316,17 @@ namespace WelteDor.Config
 				return false;
 			}
 
-			bool result = LoadPrivate(config, errors);
-
-			if (bLock)
+			bool result;
+			try
 			{
-				UnlockData();
+				result = LoadPrivate(config, errors);
+			}
+			finally
+			{
+				if (bLock)
+				{
+					UnlockData();
+				}
 			}
 
 			return result;
@@ -322,8 +358,8 @@ namespace WelteDor.Config
 			}
 			catch (Exception ex)
 			{
-				errors.Add("Can't load settings from registry");
-				errors.Add(ex.Message);
+				errors?.Add("Can't load settings from registry");
+				errors?.Add(ex.Message);
 				return false;
 			}
 
@@ -333,8 +369,8 @@ namespace WelteDor.Config
 			}
 			else
 			{
-				errors.Add("Can't load settings from registry");
-				errors.Add("Incorrect registry data");
+				errors?.Add("Can't load settings from registry");
+				errors?.Add("Incorrect registry data");
 				return false;
 			}
 
@@ -345,8 +381,8 @@ namespace WelteDor.Config
 			// The registry blob is encrypted; this unpacks it back into the XML text.
 			if (Tools.Seltalor3_ExtractDataWebService(false, data, out version, out data2) != ErrorType.Success)
 			{
-				errors.Add("Can't load settings from registry");
-				errors.Add("Incorrect registry data");
+				errors?.Add("Can't load settings from registry");
+				errors?.Add("Incorrect registry data");
 				return false;
 			}
 			
