@@ -63,6 +63,14 @@ namespace JalbeNia.Tests
                 }
                 Assert.Equal("Unknown device serial number", (string)Site.Receive(station).Element("Error"));
             }
+
+            // A length no station's request has closes the connection.
+            using (Socket station = Site.Connect(site.Port))
+            {
+                station.Send(new byte[] { 4, 0, 0, 0 });
+                station.ReceiveTimeout = 5000;
+                Assert.Equal(0, station.Receive(new byte[4]));
+            }
         }
 
         [Fact]

@@ -33,6 +33,7 @@ namespace JalbeNia
         private int _iLaneNo;
         private ReaderType _readerType = ReaderType.None;
         private int _iExpectableReceiveSize;
+        private const int _iMaximumReceiveSize = 1024 * 1024;
         private int _iReceivedSize;
         private int _iId;
         private readonly List<byte[]> _listSendMessage = new List<byte[]>();
@@ -465,6 +466,10 @@ namespace JalbeNia
             _iExpectableReceiveSize |= (byte_Data[2] << 8);
             _iExpectableReceiveSize |= (byte_Data[1] << 16);
             _iExpectableReceiveSize |= (byte_Data[0] << 24);
+            // A station's request is a few fields of text, so a longer length closes the
+            // connection before a buffer is made for it.
+            if (_iExpectableReceiveSize > _iMaximumReceiveSize)
+                Disconnect();
         }
 
         public void AddSendMessage(MessageType type, string xml)
