@@ -251,10 +251,13 @@ namespace LorsaFen
                 // failed and nothing is registered.
                 if (_byteEnrolledTemplate != null)
                 {
-                    // Registers the captured template on the reader. Its error overwrites
-                    // _iEnrollmentError but not iError, which was copied earlier, so the return
-                    // value reflects capture only.
-                    COM_SetUser(_byteEnrolledTemplate, out _iEnrollmentError);
+                    // Registers the captured template on the reader; a failed registration
+                    // fails the enrollment with its error.
+                    if (!COM_SetUser(_byteEnrolledTemplate, out _iEnrollmentError))
+                    {
+                        iError = _iEnrollmentError;
+                        return false;
+                    }
                 }
             }
             return iError == 0;
