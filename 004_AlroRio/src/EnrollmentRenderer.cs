@@ -107,10 +107,12 @@ namespace AlroRio
             this.lblInstructions.Text = this.Translation["Connecting"];
 
             // This runs after the UI has switched to capture state. Returning false stops before
-            // any connection is opened.
+            // any connection is opened and restores the idle view.
             if (this.OnPreCapture != null && !this.OnPreCapture())
             {
                 //allow the user to override the start sequence if needed
+                this.captureInProgress = false;
+                this.UpdateUI();
                 return;
             }
 

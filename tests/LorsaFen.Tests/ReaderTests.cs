@@ -148,7 +148,10 @@ namespace LorsaFen.Tests
                 form.Controls.Add(renderer);
                 renderer.Initialize3DFace("127.0.0.1", (ushort)reader.CommandPort, 8, false);
                 renderer.OnEnrollmentComplete = r => results = r;
-                form.Shown += (s, e) => renderer.PerformClick();
+                // A start the host declines leaves the preview clickable for the next one.
+                int preCaptures = 0;
+                renderer.OnPreCapture = () => ++preCaptures > 1;
+                form.Shown += (s, e) => { renderer.PerformClick(); renderer.PerformClick(); };
                 form.Show();
                 for (DateTime end = DateTime.Now.AddSeconds(30); results == null && DateTime.Now < end; Thread.Sleep(10))
                     Application.DoEvents();
