@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using AlroRio;
 using FaceReader;
 using LorsaFen;
 using Xunit;
@@ -37,36 +36,6 @@ namespace LorsaFen.Tests
             Assert.Equal(2, iError);
             Assert.True(cmd.COM_Disconnect(out iError));
             Assert.False(cmd.COM_Enroll(IntPtr.Zero, false, 6, null, out template, out quality, out iError));
-        }
-
-        [Fact]
-        public void EnrollOnAFullReader_FailsWithTheReadersError()
-        {
-            // Other users fill the reader, over ten connections at once.
-            const int connections = 10;
-            Task.WaitAll(Enumerable.Range(0, connections).Select(c => Task.Factory.StartNew(() =>
-            {
-                Ralsalio3DFaceReader.DeviceInfo device = null;
-                using (var done = new System.Threading.ManualResetEventSlim())
-                {
-                    Action<Ralsalio3DFaceReader.Response> handler = r => { if (r.OperationComplete) { device = device ?? r.DeviceInfo; done.Set(); } };
-                    Ralsalio3DFaceReader.Connect(Guid.NewGuid(), "127.0.0.1", reader.CommandPort, handler);
-                    for (int i = 0; i < FaceReaderSimulator.MaxUsers / connections; i++)
-                    {
-                        Assert.True(done.Wait(5000));
-                        done.Reset();
-                        Ralsalio3DFaceReader.AddUser(Guid.NewGuid(), device, BitConverter.GetBytes(1000 + c * 1000 + i).Concat(new byte[128]).ToArray(), handler);
-                    }
-                    Assert.True(done.Wait(5000));
-                }
-            }, TaskCreationOptions.LongRunning)).ToArray());
-            CLorsaFen_Command cmd = new CLorsaFen_Command();
-            int iError, quality;
-            byte[] template;
-            Assert.True(cmd.COM_Connect("127.0.0.1", reader.CommandPort, out iError));
-            Assert.False(cmd.COM_Enroll(IntPtr.Zero, false, 5, null, out template, out quality, out iError));
-            Assert.Equal(3, iError);
-            cmd.COM_Disconnect(out iError);
         }
 
         [Fact]

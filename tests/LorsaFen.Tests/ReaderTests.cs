@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using AlroRio;
 using FaceReader;
@@ -64,6 +66,26 @@ namespace LorsaFen.Tests
             Assert.Equal(1, device.NumUsers);
             Call<Ralsalio3DFaceReader.Response>(h => Ralsalio3DFaceReader.DeleteUsers(Guid.NewGuid(), device, null, h));
             Assert.Equal(0, device.NumUsers);
+        }
+
+        [Fact]
+        public void CommandEnrollOnAFullReader_FailsWithTheReadersError()
+        {
+            // Other users fill the reader, over ten connections at once.
+            const int connections = 10;
+            Task.WaitAll(Enumerable.Range(0, connections).Select(c => Task.Factory.StartNew(() =>
+            {
+                Ralsalio3DFaceReader.DeviceInfo other = Call<Ralsalio3DFaceReader.Response>(h => Ralsalio3DFaceReader.Connect(Guid.NewGuid(), "127.0.0.1", reader.CommandPort, h)).DeviceInfo;
+                for (int i = 0; i < FaceReaderSimulator.MaxUsers / connections; i++)
+                    Call<Ralsalio3DFaceReader.Response>(h => Ralsalio3DFaceReader.AddUser(Guid.NewGuid(), other, BitConverter.GetBytes(1000 + c * 1000 + i).Concat(new byte[128]).ToArray(), h));
+            }, TaskCreationOptions.LongRunning)).ToArray());
+            CLorsaFen_Command cmd = new CLorsaFen_Command();
+            int iError, quality;
+            byte[] template;
+            Assert.True(cmd.COM_Connect("127.0.0.1", reader.CommandPort, out iError));
+            Assert.False(cmd.COM_Enroll(IntPtr.Zero, false, 5, null, out template, out quality, out iError));
+            Assert.Equal(3, iError);
+            cmd.COM_Disconnect(out iError);
         }
 
         [Fact]
